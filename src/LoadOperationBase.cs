@@ -1,0 +1,28 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Lets a load be yielded from a coroutine, which keeps waiting while MoveNext is true, that is,
+/// until IsDown reports done.
+/// </summary>
+public abstract class LoadOperationBase : IEnumerator
+{
+    public abstract bool IsDown();
+
+    public abstract float GetPrograss();
+
+    public object Current
+    {
+        get { return GetPrograss(); }
+    }
+    public virtual bool MoveNext()
+    {
+        return !IsDown();
+    }
+
+    public virtual void Reset()
+    {
+
+    }
+}

@@ -1,0 +1,21 @@
+using System.IO;
+
+namespace NETCore.Encrypt.Extensions.Internal
+{
+    /// <summary>
+    /// stream 扩展
+    /// </summary>
+    static class StreamExtensions
+    {
+        /// <summary>
+        /// 写入字节数组
+        /// </summary>
+        /// <param name="stream"></param>
+        /// <param name="byts"></param>
+        public static void WriteAll(this Stream stream, byte[] byts)
+        {
+            // Writes the whole array in one call. A null array throws before Write runs.
+            stream.Write(byts, 0, byts.Length);
+        }
+    }
+}

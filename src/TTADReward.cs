@@ -1,0 +1,27 @@
+using EVVANOR;
+using System;
+using UnityEngine;
+
+public class TTADReward : IRewardPlayer
+{
+    const int _Limit = 20;
+    protected override ADTYPE _Type => ADTYPE.A_TTAd;
+
+    public override bool IsViable()
+    {
+        // Compared with <=, a play is allowed at counts 0 through 20, so 21 plays pass before the
+        // cap holds.
+        return AdPlayManager.Instance._Datas._TTAdPlayTimes <= _Limit;
+    }
+
+    protected override void PlayRewardAds(Action<bool> callback)
+    {
+        base.PlayRewardAds(callback);
+
+        // The play is counted and saved right after showing, before any completion callback.
+        AdPlayManager.Instance._Datas._TTAdPlayTimes++;
+        LocalDataCtrl.Instance.SaveAdPlayDatas();
+
+        Debug.Log($"TTAD {AdPlayManager.Instance._Datas._TTAdPlayTimes}");
+    }
+}

@@ -1,0 +1,192 @@
+using Collection;
+using DG.Tweening;
+using Excavate;
+using GameAudio;
+using GameEventSystem;
+using GuideSystem;
+using ItemSystem;
+using ItemSystem.Drink;
+using Teacher;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using static ConstDefine;
+using static NoticeStatus;
+
+/// <summary>
+/// Office screen. Button handlers are wired once in Init, while the per-second tick follows the
+/// window's enable state.
+/// </summary>
+public class Window_TeacherOffice : WindowBase
+{
+    public ExcavateResultDelayShow _ResultShow;
+
+    public DrinkItemsCreator _ItemBar;
+
+    public UIButton _BackHangUp;
+    public Transform _ClassroomBookFullNotice;
+    public UIButton _TeacherList;
+    public UIButton _Collection;
+
+    public Transform _CollectionRender;
+
+    public UIButton _Help;
+
+
+    public Text _ItemsCollectionProgress;
+
+
+    public override void Init(WindowName Name)
+    {
+        base.Init(Name);
+        _BackHangUp.onClick.AddListener(BackHangUpGame);
+        _TeacherList.onClick.AddListener(OpenTeacherList);
+        _Collection.onClick.AddListener(OpenCollection);
+        _Help.onClick.AddListener(PopOfficeHelp);
+        EventCentre.AddListener<GuideCompleteAllArgs>(GameEventType.GuideCompleteAll,
+                OnGuideCompleteAll);
+    }
+    public override void Open()
+    {
+        base.Open();
+        // Progress text is computed only here, so it does not change while the window stays open.
+        UpdateItemCollectionProgress();
+        _ResultShow.OnOpen();
+        _ItemBar.OnOpen();
+        
+        // Runs on every Open, so the office guide is requested again each time while total teacher
+        // level stays at 1 or below.
+        CheckGuide();
+    }
+    void OnGuideCompleteAll(GuideCompleteAllArgs args)
+    {
+        // Other guide groups finishing are ignored here.
+        if (args._GuideID == GuideGroupID.TeacherOffice)
+        {
+            //如果办公室的任务全部完成了，弹出评价我们的窗口
+            MonoSingleton<PopWindowManager>.Instance.OpenWindow<Pop_RateUs>(PopWindowName.Pop_RateUs);
+        }
+    }
+    void CheckGuide()
+    {
+        //如果，办公室总等级小于2（第一位老师是1级）说明玩家时新手
+        //那么要对新手引导
+        if (Singleton<TeacherCharacterCtrl>.Instance.GetTotalLv() <= 1)
+        {
+            MonoSingleton<GuideManager>.Instance.StartGuide(GuideGroupID.TeacherOffice);
+        }
+    }
+    public override void Close()
+    {
+        base.Close();
+    }
+    protected override void OnEnable()
+    {
+        base.OnEnable();
+        FullBookNoticeUpdate();
+        // Added on enable and removed in OnDisable, so a hidden window gets no ticks and reopening
+        // does not add a second listener.
+        EventCentre.AddListener(GameEventType.PerSecond_NoArgs, Persecond);
+    }
+
+    protected override void OnDisable()
+    {
+        base.OnDisable();
+        EventCentre.RemoveListener(GameEventType.PerSecond_NoArgs, Persecond);
+    }
+    void Persecond()
+    {
+        FullBookNoticeUpdate();
+    }
+    void FullBookNoticeUpdate()
+    {
+    }
+
+
+
+    public void PopOfficeHelp()
+    {
+        MonoSingleton<PopWindowManager>.Instance.OpenWindow<Pop_OfficeHelp>(PopWindowName.Pop_OfficeHelp);
+    }
+    public void OpenTeacherList()
+    {
+        MonoSingleton<PopWindowManager>.Instance
+            .OpenWindow<Pop_TeacherList>(PopWindowName.Pop_TeacherList);
+    }
+
+    public void BackHangUpGame()
+    {
+        // Closing this screen and opening the hang-up view are deferred into the ShowTransition
+        // callback rather than done at once.
+        UIRoot.Instance.ShowTransition(delegate
+        {
+            Close();
+            MonoSingleton<GameViewManager>.Instance
+                .OpenWindow<GameView_HangUp>(GameViewName.GameView_HangUp);
+
+        });
+    }
+
+    public void OpenCollection()
+    {
+        MonoSingleton<PopWindowManager>.Instance.OpenWindow<Pop_RecallItems>(PopWindowName.Pop_RecallItems);
+    }
+
+    void UdpatePickBulbs()
+    {
+        // Checked every frame while the left button is held, so the same group can be picked on
+        // many frames in a row.
+        if (Input.GetMouseButton(0))
+        {
+            var infoList = UIRoot.Instance.MousePointCheck_UGUI();
+            for (int i = 0, count = infoList.Count; i < count; i++)
+            {
+                var pointObj = infoList[i].gameObject;
+                var prepairBulb = pointObj.transform.GetComponentInParent<PreparePointBulb>();
+                if (null != prepairBulb)
+                {
+                    prepairBulb._Group.PlayerPickUpGroup();
+                    // Only the first hit with a PreparePointBulb parent counts, so at most one
+                    // group is picked per frame.
+                    break;
+                }
+            }
+        }
+    }
+
+    protected virtual void Update()
+    {
+        UdpatePickBulbs();
+    }
+
+    void UpdateItemCollectionProgress()
+    {
+        int totalCout = 0;
+        int getCount = 0;
+        foreach (var item in Singleton<CollectableItemsCtrl>.Instance._PopList)
+        {
+            totalCout++;
+            if (Singleton<CollectableItemsCtrl>.Instance.IsFullCollection(item.ID))
+            {
+                getCount++;
+            }
+        }
+        // An empty list gives an uncoloured "0/0", since 0 >= 0. Example: 3 of 5 full gives
+        // "<Color=red>3</Color>/5".
+        if (getCount >= totalCout)
+        {
+            _ItemsCollectionProgress.text = string.Format("{0}/{1}", getCount, totalCout);
+        }
+        else
+        {
+            _ItemsCollectionProgress.text = string.Format("<Color=red>{0}</Color>/{1}", getCount, totalCout);
+
+        }
+
+
+    }
+
+
+}
