@@ -94,7 +94,10 @@ public class CoroutineManager : MonoBehaviour, ICoroutineManager
     /// <returns></returns>
     IEnumerator Delay(int Frame, Action Action)
     {
-        yield return Frame;
+        for (int i = 0; i < Frame; i++)
+        {
+            yield return null;
+        }
         Action.Invoke();
     }
 

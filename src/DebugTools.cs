@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Text;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 /// <summary>
 /// 调试工具类
 /// </summary>

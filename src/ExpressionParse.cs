@@ -1,14 +1,5 @@
 using System;
 
-public enum OperandType
-{
-    STRING,
-    NUMBER,
-    DATE,
-    FUNC
-}
-
-
 public class Operand
 {
     public Operand(OperandType type, object value)

@@ -65,11 +65,11 @@ public class FSMSystem
         // Report if the state is already inside the List
         foreach (FSMState state in states)
         {
-            // A duplicate ID is only logged and the state is still appended. Transitions pick the
-            // first state with a matching ID in list order.
+            // A duplicate ID is reported and the state is not added.
             if (state.ID == s.ID)
             {
                 Debug.Log("FSM:state " + s.ID.ToString() + " has already been added");
+                return;
             }
         }
         states.Add(s);

@@ -1,18 +1,14 @@
 using System.Collections.Generic;
 using AnswerGameSystem;
 using ConfigData;
-using Cysharp.Threading.Tasks;
 using DialogSystem;
 using DialogSystem.Graph;
-using EPOOutline;
 using GameEnums;
 using GameNormal;
 using GameView;
 using GuideSystem;
 using EVVANOR;
 using PlayerState;
-using ScratchCardAsset;
-using TMPro;
 using UnityEngine;
 
 /// <summary>

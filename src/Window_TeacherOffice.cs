@@ -1,5 +1,4 @@
 using Collection;
-using DG.Tweening;
 using Excavate;
 using GameAudio;
 using GameEventSystem;
@@ -7,7 +6,6 @@ using GuideSystem;
 using ItemSystem;
 using ItemSystem.Drink;
 using Teacher;
-using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

@@ -1,6 +1,48 @@
 using System;
 using System.Collections;
 
+public enum OperandType
+{
+    FUNC = 1,
+    DATE = 2,
+    NUMBER = 3,
+    BOOLEAN = 4,
+    STRING = 5
+}
+
+/// <summary>
+/// Operators are numbered in groups of ten, with END at 255 and ERR at 256; operand types above
+/// start at 1.
+/// </summary>
+public enum OperatorType
+{
+    LB = 10,
+    RB = 11,
+    NOT = 20,
+    PS = 21,
+    NS = 22,
+    TAN = 23,
+    ATAN = 24,
+    Ex = 30,
+    MUL = 40,
+    DIV = 41,
+    MOD = 42,
+    ADD = 50,
+    SUB = 51,
+    LT = 60,
+    LE = 61,
+    GT = 62,
+    GE = 63,
+    ET = 70,
+    UT = 71,
+    AND = 80,
+    OR = 81,
+    CA = 90,
+    END = 255,
+    ERR = 256
+}
+
+
 public interface IAwardConfig
 {
     string GetAwardType();

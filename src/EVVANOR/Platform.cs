@@ -1,0 +1,7 @@
+namespace EVVANOR
+{
+    public static class Platform
+    {
+        public static bool IsDebug = false;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The touch state a gesture input updates.
+/// </summary>
+public struct GestureInfo
+{
+}

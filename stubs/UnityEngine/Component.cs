@@ -1,0 +1,169 @@
+// Stand-in for the Unity engine (no engine here): Component, Behaviour and MonoBehaviour with its messages and coroutines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject _GameObject;
+
+        public GameObject gameObject
+        {
+            get { return _GameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return _GameObject.transform; }
+        }
+
+        public T GetComponent<T>()
+        {
+            return _GameObject.GetComponent<T>();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return _GameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            return _GameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            return _GameObject.GetComponentInParent<T>();
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        private bool _Enabled = true;
+
+        public bool enabled
+        {
+            get { return _Enabled; }
+            set
+            {
+                _Enabled = value;
+                (this as MonoBehaviour)?.Refresh();
+            }
+        }
+    }
+
+    // Messages (Awake, OnEnable, Start, ...) are found by name on the class and its bases, private or not.
+    public class MonoBehaviour : Behaviour
+    {
+        private static readonly Dictionary<(Type, string), MethodInfo> _Messages = new Dictionary<(Type, string), MethodInfo>();
+
+        internal bool _Awoken;
+        internal bool _Started;
+        private bool _On;
+        private bool _Dying;
+
+        internal object Send(string message)
+        {
+            Type type = GetType();
+            if (!_Messages.TryGetValue((type, message), out MethodInfo method))
+            {
+                for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                }
+                _Messages[(type, message)] = method;
+            }
+            if (method == null)
+            {
+                return null;
+            }
+            try
+            {
+                return method.Invoke(this, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                // Unity logs an exception thrown by a message and goes on.
+                Debug.LogError(e.InnerException);
+                return null;
+            }
+        }
+
+        // Awake once the object is active, then OnEnable/OnDisable as active and enabled change.
+        internal void Refresh()
+        {
+            bool active = !_Dying && !_Destroyed && _GameObject.activeInHierarchy;
+            if (active && !_Awoken)
+            {
+                _Awoken = true;
+                Send("Awake");
+            }
+            bool on = enabled && !_Dying && !_Destroyed && _GameObject.activeInHierarchy;
+            if (on != _On)
+            {
+                _On = on;
+                Send(on ? "OnEnable" : "OnDisable");
+            }
+            if (!active)
+            {
+                StopAllCoroutines();
+            }
+        }
+
+        // OnDisable, then OnDestroy when it was awoken.
+        internal void BeginDestroy()
+        {
+            if (_Dying)
+            {
+                return;
+            }
+            _Dying = true;
+            Refresh();
+            if (_Awoken)
+            {
+                Send("OnDestroy");
+            }
+        }
+
+        internal bool _Running
+        {
+            get { return _On && !_Destroyed; }
+        }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (!_GameObject.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
+            Coroutine c = new Coroutine(this, routine);
+            Player._Coroutines.Add(c);
+            c.Step();
+            return c;
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null && routine._Owner == this)
+            {
+                routine._Done = true;
+            }
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in Player._Coroutines)
+            {
+                if (c._Owner == this)
+                {
+                    c._Done = true;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Gives each test a fresh world: an empty scene, no singletons or listeners, its own data folder.
+/// </summary>
+public static class TestWorld
+{
+    public static string DataPath { get; private set; }
+
+    public static void Reset()
+    {
+        // Disabled first, as an unloaded scene is, so components leave the static lists they joined.
+        foreach (var root in UnityEngine.Player._Roots.ToArray())
+        {
+            root.SetActive(false);
+        }
+        UnityEngine.Player.ResetWorld();
+        foreach (var type in typeof(GameManager).Assembly.GetTypes())
+        {
+            if (type.IsGenericTypeDefinition || type.Namespace == "UnityEngine" || (type.Namespace ?? "").StartsWith("UnityEngine."))
+            {
+                continue;
+            }
+            for (var t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                foreach (var name in new[] { "_Instance", "m_Instance" })
+                {
+                    var field = t.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                    if (field != null && !field.IsLiteral && !field.IsInitOnly)
+                    {
+                        field.SetValue(null, null);
+                    }
+                }
+            }
+        }
+        ((System.Collections.IDictionary)typeof(EventCentre).GetField("_Listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+        if (DataPath != null && Directory.Exists(DataPath))
+        {
+            Directory.Delete(DataPath, true);
+        }
+        DataPath = Path.Combine(Path.GetTempPath(), "program-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(DataPath);
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", DataPath);
+    }
+
+    public static void Frames(int count, float deltaTime = 1f / 30)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            UnityEngine.Player.RunFrame(deltaTime);
+        }
+    }
+
+    /// <summary>
+    /// Runs the action and returns what it wrote to standard output (the stand-ins log there).
+    /// </summary>
+    public static string Output(Action action)
+    {
+        var old = Console.Out;
+        var writer = new StringWriter();
+        Console.SetOut(writer);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(old);
+        }
+        return writer.ToString();
+    }
+}
