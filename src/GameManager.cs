@@ -10,10 +10,20 @@ public class GameManager : MonoSingleton<GameManager>
 
     private IEnumerator Start()
     {
+        TimeHelp.Instance.Init();
         AssetBundleManager.Instance.Init();
+        AssetBundleManager.Instance.LoadAssetBundleAsync(AssetBundleNames.gamedatas.ToString());
+        while (AssetBundleManager.Instance.IsLoadAseetBundle)
+        {
+            yield return null;
+        }
+        LocalConfigsCtrl.Instance.Load();
+        // UIRoot builds its own children when it is made.
+        var uiRoot = UIRoot.Instance;
         yield return null;
         Debug.Log("GameManager: modules inited");
         EventCentre.Broadcast(GameEventType.OnModulesInited_NoArgs);
+        GameViewManager.Instance.OpenWindow<GameView_HangUp>(GameViewName.GameView_HangUp);
     }
 
     private void Update()

@@ -187,19 +187,19 @@ public class TimeHelp
                     if (match.Success)
                     {
                         string content = match.Value;
-                        // TryParse writes straight into ServerTimeSynced. A failed parse sets it
-                        // to 0, and a value later rejected by the range or SDK checks still stays
-                        // stored.
-                        if (!IsServerTimeSynced && int.TryParse(content, out ServerTimeSynced))
+                        // The parsed time is stored in ServerTimeSynced only once it passes the
+                        // range and SDK checks; a failed parse or a rejected value leaves the
+                        // stored time as it was.
+                        if (!IsServerTimeSynced && int.TryParse(content, out int syncedTime))
                         {
                             long minStamp = 1514736000L;
                             long maxStamp = 4102416000L;
 
-                            if (ServerTimeSynced < maxStamp && ServerTimeSynced > minStamp)
+                            if (syncedTime < maxStamp && syncedTime > minStamp)
                             {
                                 const int interval = 3600;
                                 var curUploadStamp = (int) EVVANOR.Tools.GetNowTimeStamp();
-                                var diff = ServerTimeSynced - curUploadStamp;
+                                var diff = syncedTime - curUploadStamp;
                                 // Accepted only within 3600 seconds of the SDK's timestamp. For
                                 // example, a difference of 4000 is rejected and -3599 is accepted.
                                 if (diff < -interval || diff > interval)
@@ -210,6 +210,7 @@ public class TimeHelp
                                 }
                                 else
                                 {
+                                    ServerTimeSynced = syncedTime;
                                     Debug.Log($"同步时间成功! Time={ServerTimeSynced} , url={url} , content={www.text}");
 
                                     sucSyncFromUrl = url;

@@ -39,6 +39,7 @@ public static class TestWorld
                 }
             }
         }
+        LocalDataManager.RefuseSave = false;
         ((System.Collections.IDictionary)typeof(EventCentre).GetField("_Listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         if (DataPath != null && Directory.Exists(DataPath))
         {

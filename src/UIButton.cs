@@ -1,0 +1,6 @@
+/// <summary>
+/// The game's button.
+/// </summary>
+public class UIButton : UnityEngine.UI.Button
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Windows opened by name outside the pop and view managers.
+/// </summary>
+public enum WindowName
+{
+    Window_TeacherOffice,
+}
