@@ -20,6 +20,9 @@ public class GameManager : MonoSingleton<GameManager>
         LocalConfigsCtrl.Instance.Load();
         // UIRoot builds its own children when it is made.
         var uiRoot = UIRoot.Instance;
+        GuideSystem.GuideManager.Instance.Init();
+        Achieve.AchieveCtrl.Instance.Init();
+        GuideSystem.HandTipCtrl.Instance.Init();
         yield return null;
         Debug.Log("GameManager: modules inited");
         EventCentre.Broadcast(GameEventType.OnModulesInited_NoArgs);

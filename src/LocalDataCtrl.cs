@@ -10,6 +10,11 @@ public class LocalDataCtrl : Singleton<LocalDataCtrl>
     public GameSettings _GameSettings = LocalDataManager.Load<GameSettings>("GameSettings");
     public AchieveState _AchieveState = LocalDataManager.Load<AchieveState>("AchieveState");
 
+    public void SavePlayerData()
+    {
+        LocalDataManager.Save("PlayerData", _PlayerData);
+    }
+
     public void SavePlayState()
     {
         LocalDataManager.Save("PlayState", _PlayState);

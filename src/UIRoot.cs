@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// The root of the UI: builds its own children (message centre, hand tip, transition cover).
+/// The root of the UI: builds its own children (message centre, hand tip, transition cover, guide mask).
 /// </summary>
 public class UIRoot : MonoSingleton<UIRoot>
 {
@@ -24,6 +24,10 @@ public class UIRoot : MonoSingleton<UIRoot>
         _MessageCenter = MakeChild("MessageCenter").AddComponent<Text>();
         _HandTip = (RectTransform)MakeChild("HandTip").transform;
         _Transition = MakeChild("Transition").AddComponent<Image>();
+        // The guide mask stays active: GuideManager.Init finds it with FindObjectOfType.
+        var guideMask = new GameObject("GuideMask", typeof(RectTransform));
+        guideMask.transform.SetParent(transform);
+        guideMask.AddComponent<GuideSystem.GuideMask>();
     }
 
     private GameObject MakeChild(string name)

@@ -1,0 +1,8 @@
+namespace Character
+{
+    public class CharacterConfig
+    {
+        public string ID;
+        public string NameID;
+    }
+}

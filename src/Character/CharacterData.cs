@@ -1,0 +1,7 @@
+namespace Character
+{
+    public class CharacterData
+    {
+        public int Level;
+    }
+}

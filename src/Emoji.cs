@@ -1,0 +1,9 @@
+public static class Emoji
+{
+    public enum EmojiID
+    {
+        HeartPoint,
+        StarPoint,
+        LearnPoint,
+    }
+}

@@ -1,0 +1,4 @@
+public class ScoreCreator
+{
+    public ScoreSimulate simulate = new ScoreSimulate();
+}
