@@ -57,8 +57,8 @@ public class AdPlayManager : Singleton<AdPlayManager>
     private RewardCtrl _RewardCtrl;
 
     /// <summary>
-    /// An ad counts as playing while a request is held. The request is cleared only after the
-    /// reward is handed out.
+    /// An ad counts as playing while a request is held. The request is cleared after the reward is
+    /// handed out, or at once when no network can show.
     /// </summary>
     public bool IsPlayingAD
     {
@@ -79,6 +79,8 @@ public class AdPlayManager : Singleton<AdPlayManager>
         }
         _Inited = true;
 
+        // The daily TT play count starts again when the last reset was on an earlier day.
+        _Datas.CheckPassDay();
         _RewardCtrl = new RewardCtrl();
 
         string urlConfig = "https://www.norvario.example/api/get_sdk_setting_arod.php";
@@ -159,8 +161,14 @@ public class AdPlayManager : Singleton<AdPlayManager>
 
     public void PlayReward(Action callBack, PlayRewardArgs args)
     {
-        // Invokes callBack straight away and records no request, so IsPlayingAD stays false.
-        callBack.Invoke();
+        // The request is recorded before the ad shows, so PlatformCallBack finds it. When no
+        // network can show, it is dropped and the no-fill is broadcast.
+        _CurrentRewardInfo = new AdPlayInfo(callBack, null, args);
+        if (_RewardCtrl.PlayReward(PlatformCallBack()) == RewardPlayResult.NofillAny)
+        {
+            _CurrentRewardInfo = null;
+            EventCentre.Broadcast(GameEventType.RewardNotFill, args);
+        }
     }
 
 

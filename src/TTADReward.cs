@@ -9,9 +9,8 @@ public class TTADReward : IRewardPlayer
 
     public override bool IsViable()
     {
-        // Compared with <=, a play is allowed at counts 0 through 20, so 21 plays pass before the
-        // cap holds.
-        return AdPlayManager.Instance._Datas._TTAdPlayTimes <= _Limit;
+        // A play is allowed at counts 0 through 19, so 20 plays a day pass before the cap holds.
+        return AdPlayManager.Instance._Datas._TTAdPlayTimes < _Limit;
     }
 
     protected override void PlayRewardAds(Action<bool> callback)

@@ -1,0 +1,35 @@
+// Stand-in for the Vungle ad network SDK: after Create() its ads are ready while Fill is set; showing logs the call.
+using System;
+using UnityEngine;
+
+public static class VungleAdMgr
+{
+    public static bool Fill = true;
+    private static bool _Inited;
+
+    public static void Create()
+    {
+        _Inited = true;
+    }
+
+    public static bool IsInterAdOk()
+    {
+        return _Inited && Fill;
+    }
+
+    public static bool IsRewardAdOk()
+    {
+        return _Inited && Fill;
+    }
+
+    public static void ShowIntertertalAd()
+    {
+        Debug.Log("VungleAdMgr.ShowIntertertalAd");
+    }
+
+    public static void ShowRewardAd(Action<bool> action)
+    {
+        Debug.Log("VungleAdMgr.ShowRewardAd");
+        action(true);
+    }
+}
