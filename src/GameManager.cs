@@ -18,6 +18,8 @@ public class GameManager : MonoSingleton<GameManager>
             yield return null;
         }
         LocalConfigsCtrl.Instance.Load();
+        EVVANOR.AdManager.Instance.Init();
+        AdPlayManager.Instance.Init();
         // UIRoot builds its own children when it is made.
         var uiRoot = UIRoot.Instance;
         yield return null;

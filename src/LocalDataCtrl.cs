@@ -9,6 +9,13 @@ public class LocalDataCtrl : Singleton<LocalDataCtrl>
     public PlayState _PlayState = LocalDataManager.Load<PlayState>("PlayState");
     public GameSettings _GameSettings = LocalDataManager.Load<GameSettings>("GameSettings");
     public AchieveState _AchieveState = LocalDataManager.Load<AchieveState>("AchieveState");
+    private AdPlayDatas _AdPlayDatasLoaded;
+
+    /// <summary>
+    /// Loaded when first used: fresh ad data stamps its reset with the clock, and a failed time
+    /// check refuses every later save, so it is not read before the ads start.
+    /// </summary>
+    public AdPlayDatas _AdPlayDatas => _AdPlayDatasLoaded ??= LocalDataManager.Load<AdPlayDatas>("AdPlayDatas");
 
     public void SavePlayState()
     {
@@ -23,5 +30,10 @@ public class LocalDataCtrl : Singleton<LocalDataCtrl>
     public void SaveAchieve()
     {
         LocalDataManager.Save("AchieveState", _AchieveState);
+    }
+
+    public void SaveAdPlayDatas()
+    {
+        LocalDataManager.Save("AdPlayDatas", _AdPlayDatas);
     }
 }

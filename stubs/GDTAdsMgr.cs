@@ -1,4 +1,4 @@
-// Stand-in for the GDT ad network SDK: after Create() its ads are ready while Fill is set; showing logs the call.
+// Stand-in for the GDT ad network SDK: after Create() its ads are ready while Fill is set; creating and showing log the call.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,7 @@ public static class GDTAdsMgr
     public static void Create()
     {
         _Inited = true;
+        Debug.Log("GDTAdsMgr.Create");
     }
 
     public static bool IsBannerLoadReady()

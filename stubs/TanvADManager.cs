@@ -1,4 +1,4 @@
-// Stand-in for the Tanv ad network SDK: after Init() its ads are ready while Fill is set; showing logs the call.
+// Stand-in for the Tanv ad network SDK: after Init() its ads are ready while Fill is set; creating and showing log the call.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,7 @@ public static class TanvADManager
     public static void Init()
     {
         _Inited = true;
+        Debug.Log("TanvADManager.Init");
     }
 
     public static bool IsInterAdOk()

@@ -1,4 +1,4 @@
-// Stand-in for the Unity Ads network SDK: after Create() its ads are ready while Fill is set; showing logs the call.
+// Stand-in for the Unity Ads network SDK: after Create() its ads are ready while Fill is set; creating and showing log the call.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,7 @@ public static class UnityAdMgr
     public static void Create()
     {
         _Inited = true;
+        Debug.Log("UnityAdMgr.Create");
     }
 
     public static bool IsInterstitialLoadReady()

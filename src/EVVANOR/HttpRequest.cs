@@ -18,6 +18,10 @@ namespace EVVANOR
         {
             var www = new WWW(url);
             yield return www;
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                Debug.LogWarning($"HttpRequest {url} failed: {www.error}");
+            }
             callback(string.IsNullOrEmpty(www.error), www);
         }
     }

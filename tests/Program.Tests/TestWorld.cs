@@ -40,6 +40,14 @@ public static class TestWorld
             }
         }
         LocalDataManager.RefuseSave = false;
+        // The ad networks not created and with fill, no remote ad config, express feeds not free.
+        foreach (var net in new[] { typeof(AdmobAdMgr), typeof(TTAdsMgr), typeof(GDTAdsMgr), typeof(UnityAdMgr), typeof(VungleAdMgr), typeof(TanvADManager) })
+        {
+            net.GetField("Fill").SetValue(null, true);
+            net.GetField("_Inited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        }
+        typeof(EVVANOR.AdRandomCtr).TypeInitializer.Invoke(null, null);
+        AdPlayManager.IsExpressFeedFree = false;
         ((System.Collections.IDictionary)typeof(EventCentre).GetField("_Listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         if (DataPath != null && Directory.Exists(DataPath))
         {
@@ -48,6 +56,8 @@ public static class TestWorld
         DataPath = Path.Combine(Path.GetTempPath(), "program-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(DataPath);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", DataPath);
+        // Kept inactive so that no test sends the ad config request to its real host (a test may activate it).
+        EVVANOR.HttpRequest.Instance.gameObject.SetActive(false);
     }
 
     public static void Frames(int count, float deltaTime = 1f / 30)
