@@ -1,0 +1,86 @@
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class Issue2Asset : ScriptableObject
+{
+    public string _Text;
+}
+
+public class Issue2_AssetBundleTests
+{
+    static string Write(string folder, string bundle, string text)
+    {
+        Directory.CreateDirectory(folder);
+        string path = Path.Combine(folder, bundle);
+        File.WriteAllText(path, "{\"Note\":{\"_Text\":\"" + text + "\"}}");
+        return path;
+    }
+
+    [Fact]
+    public void BundleLoadsByNameLocalCopyFirstAndGivesItsAssets()
+    {
+        TestWorld.Reset();
+        string streaming = Path.Combine(Application.streamingAssetsPath, "AssetBundles", "Android");
+        string[] files =
+        {
+            Write(streaming, "others", "streaming"),
+            Write(AssetBundleCommon.LOCAL, "others", "local"),
+            Write(streaming, "textures", "streaming only"),
+        };
+        try
+        {
+            var manager = AssetBundleManager.Instance;
+            manager.Init();
+            var request = manager.LoadAssetBundleAsync("others");
+            Assert.Same(request, manager.LoadAssetBundleAsync("others"));
+            manager.LoadAssetBundleAsync("textures");
+            Assert.True(manager.IsLoadAseetBundle);
+            Assert.Null(manager.LoadAsset<Issue2Asset>("others", "Note"));
+
+            TestWorld.Frames(1);
+            Assert.False(manager.IsLoadAseetBundle);
+            Assert.Null(manager.LoadAssetBundleAsync("others"));
+            Assert.Equal("local", manager.LoadAsset<Issue2Asset>(AssetBundleNames.others, "Note")._Text);
+            Assert.Equal("streaming only", manager.LoadAsset<Issue2Asset>("textures", "Note")._Text);
+
+            Object called = null;
+            Issue2Asset got = null;
+            IEnumerator Load()
+            {
+                var operation = manager.LoadAssetAsync<Issue2Asset>(AssetBundleNames.others, "Note", asset => called = asset);
+                yield return operation;
+                got = operation.GetAsset<Issue2Asset>();
+            }
+            manager.StartCoroutine(Load());
+            Assert.Null(got);
+            TestWorld.Frames(1);
+            Assert.Equal("local", got._Text);
+            Assert.Equal("local", ((Issue2Asset)called)._Text);
+        }
+        finally
+        {
+            foreach (string file in files)
+            {
+                File.Delete(file);
+            }
+        }
+    }
+
+    [Fact]
+    public void MissingBundleIsDroppedAndAskedForAgain()
+    {
+        TestWorld.Reset();
+        var manager = AssetBundleManager.Instance;
+        manager.Init();
+        var request = manager.LoadAssetBundleAsync("sounds");
+        TestWorld.Frames(1);
+
+        Assert.False(manager.IsLoadAseetBundle);
+        string log = TestWorld.Output(() => Assert.Null(manager.LoadAsset<Issue2Asset>("sounds", "Note")));
+        Assert.Contains("There is no asset with name \"Note\" in loadedAssetBundle sounds", log);
+        Assert.Null(manager.LoadAssetAsync<Issue2Asset>(AssetBundleNames.sounds, "Note"));
+        Assert.NotSame(request, manager.LoadAssetBundleAsync("sounds"));
+    }
+}
