@@ -20,11 +20,13 @@ public class GameManager : MonoSingleton<GameManager>
         LocalConfigsCtrl.Instance.Load();
         EVVANOR.AdManager.Instance.Init();
         AdPlayManager.Instance.Init();
+        GameDataManager.Init();
         // UIRoot builds its own children when it is made.
         var uiRoot = UIRoot.Instance;
         GuideSystem.GuideManager.Instance.Init();
         Achieve.AchieveCtrl.Instance.Init();
         GuideSystem.HandTipCtrl.Instance.Init();
+        RiddleCtrl.Instance.Init();
         yield return null;
         Debug.Log("GameManager: modules inited");
         EventCentre.Broadcast(GameEventType.OnModulesInited_NoArgs);

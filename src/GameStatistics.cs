@@ -1,14 +1,6 @@
 using System.Collections.Generic;
 using AnswerGameSystem;
-using ConfigData;
-using DialogSystem;
-using DialogSystem.Graph;
-using GameEnums;
-using GameNormal;
-using GameView;
 using GuideSystem;
-using EVVANOR;
-using PlayerState;
 using UnityEngine;
 
 /// <summary>
@@ -60,7 +52,7 @@ public class GameStatistics {
         );
 
         // The register event is delayed 0.5 s, so the login event below is sent before it.
-        DelayCallAction.Instance.DelayStart(0.5f, () => {
+        CoroutineManager.Instance.DelayStart(0.5f, () => {
             BDTrackAdapter.registerEvent("cn_teacher"); // 激活->注册（上传idfa）
         });
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// What the player has played.
@@ -7,4 +8,6 @@ using System;
 public class PlayState
 {
     public PlayHangupStates PlayHangupStates = new PlayHangupStates();
+    public int LastUnlockLevelID = 1001;
+    public List<RiddleLevelState> RiddleLevelStates = new List<RiddleLevelState>();
 }

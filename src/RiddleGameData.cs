@@ -1,0 +1,5 @@
+public class RiddleGameData
+{
+    public int ID;
+    public RiddleLevelState _RiddleLevelState;
+}
