@@ -11,4 +11,5 @@ public class PlayerData
     public int hp;
     public int starPoint;
     public string learnPoint = "0";
+    public int preparePoint;
 }

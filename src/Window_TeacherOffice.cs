@@ -1,17 +1,13 @@
 using Collection;
 using Excavate;
-using GameAudio;
 using GameEventSystem;
 using GuideSystem;
-using ItemSystem;
 using ItemSystem.Drink;
 using Teacher;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static ConstDefine;
-using static NoticeStatus;
 
 /// <summary>
 /// Office screen. Button handlers are wired once in Init, while the per-second tick follows the

@@ -1,0 +1,6 @@
+/// <summary>
+/// Explains the teacher office.
+/// </summary>
+public class Pop_OfficeHelp : WindowBase
+{
+}

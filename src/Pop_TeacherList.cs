@@ -1,0 +1,6 @@
+/// <summary>
+/// Lists the office's teachers.
+/// </summary>
+public class Pop_TeacherList : WindowBase
+{
+}
