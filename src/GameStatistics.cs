@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AnswerGameSystem;
 using GuideSystem;
+using EVVANOR;
 using UnityEngine;
 
 /// <summary>
