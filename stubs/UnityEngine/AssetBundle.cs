@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (no engine here): ScriptableObject, AsyncOperation and asset bundles read from JSON files.
 using System;
 using System.IO;
-using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -32,17 +31,9 @@ namespace UnityEngine
             return obj;
         }
 
-        private static void Send(object obj, string message)
+        private static void Send(Object obj, string message)
         {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null)
-                {
-                    m.Invoke(obj, null);
-                    return;
-                }
-            }
+            FindMessage(obj.GetType(), message)?.Invoke(obj, null);
         }
     }
 

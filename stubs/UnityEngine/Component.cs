@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine (no engine here): Component, Behaviour and MonoBehaviour with its messages and coroutines.
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -56,11 +54,8 @@ namespace UnityEngine
         }
     }
 
-    // Messages (Awake, OnEnable, Start, ...) are found by name on the class and its bases, private or not.
     public class MonoBehaviour : Behaviour
     {
-        private static readonly Dictionary<(Type, string), MethodInfo> _Messages = new Dictionary<(Type, string), MethodInfo>();
-
         internal bool _Awoken;
         internal bool _Started;
         private bool _On;
@@ -68,15 +63,7 @@ namespace UnityEngine
 
         internal object Send(string message)
         {
-            Type type = GetType();
-            if (!_Messages.TryGetValue((type, message), out MethodInfo method))
-            {
-                for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                }
-                _Messages[(type, message)] = method;
-            }
+            MethodInfo method = FindMessage(GetType(), message);
             if (method == null)
             {
                 return null;

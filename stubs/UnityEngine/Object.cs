@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine (no engine here): Object, whose destroyed instances compare equal to null.
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -13,8 +15,24 @@ namespace UnityEngine
 
     public class Object
     {
+        private static readonly Dictionary<(Type, string), MethodInfo> _Messages = new Dictionary<(Type, string), MethodInfo>();
+
         private string _Name;
         internal bool _Destroyed;
+
+        // A message (Awake, OnEnable, Start, ...) is found by name on the class and its bases, private or not; null when none has it.
+        internal static MethodInfo FindMessage(Type type, string message)
+        {
+            if (!_Messages.TryGetValue((type, message), out MethodInfo method))
+            {
+                for (Type t = type; method == null && t != typeof(Object); t = t.BaseType)
+                {
+                    method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                }
+                _Messages[(type, message)] = method;
+            }
+            return method;
+        }
 
         public Object()
         {
