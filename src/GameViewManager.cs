@@ -11,14 +11,7 @@ public class GameViewManager : MonoSingleton<GameViewManager>
 
     public T OpenWindow<T>(GameViewName viewName) where T : WindowBase
     {
-        WindowBase view;
-        if (!_Views.TryGetValue(viewName, out view) || view == null)
-        {
-            var obj = new GameObject(viewName.ToString(), typeof(RectTransform));
-            obj.transform.SetParent(transform);
-            view = obj.AddComponent<T>();
-            _Views[viewName] = view;
-        }
+        T view = WindowBase.GetOrMake<T, GameViewName>(_Views, viewName, transform);
         if (_Current != null && _Current != view)
         {
             _Current.Close();
@@ -26,6 +19,6 @@ public class GameViewManager : MonoSingleton<GameViewManager>
         _Current = view;
         Debug.Log("GameViewManager: open " + viewName);
         view.Open();
-        return (T)view;
+        return view;
     }
 }

@@ -10,17 +10,10 @@ public class PopWindowManager : MonoSingleton<PopWindowManager>
 
     public T OpenWindow<T>(PopWindowName windowName) where T : WindowBase
     {
-        WindowBase window;
-        if (!_Windows.TryGetValue(windowName, out window) || window == null)
-        {
-            var obj = new GameObject(windowName.ToString(), typeof(RectTransform));
-            obj.transform.SetParent(transform);
-            window = obj.AddComponent<T>();
-            _Windows[windowName] = window;
-        }
+        T window = WindowBase.GetOrMake<T, PopWindowName>(_Windows, windowName, transform);
         window.transform.SetAsLastSibling();
         Debug.Log("PopWindowManager: open " + windowName);
         window.Open();
-        return (T)window;
+        return window;
     }
 }

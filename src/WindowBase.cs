@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +6,22 @@ using UnityEngine;
 /// </summary>
 public class WindowBase : MonoBehaviour
 {
+    /// <summary>
+    /// The window kept under the key, made the first time as an object under the parent named after the key.
+    /// </summary>
+    public static T GetOrMake<T, TKey>(Dictionary<TKey, WindowBase> windows, TKey key, Transform parent) where T : WindowBase
+    {
+        WindowBase window;
+        if (!windows.TryGetValue(key, out window) || window == null)
+        {
+            var obj = new GameObject(key.ToString(), typeof(RectTransform));
+            obj.transform.SetParent(parent);
+            window = obj.AddComponent<T>();
+            windows[key] = window;
+        }
+        return (T)window;
+    }
+
     public virtual void Init(WindowName Name)
     {
     }
