@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using Achieve;
 using StudentDialoguePop;
@@ -112,45 +109,18 @@ public class Issue3_DataTests
     public void TimeSyncStoresOnlyAnAcceptedTime()
     {
         TestWorld.Reset();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        var listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
         long now = EVVANOR.Tools.GetNowTimeStamp();
-        string body = "{\"time\":" + (now + 7200) + "}";
-        int served = 0;
-        var server = new Thread(() =>
-        {
-            try
-            {
-                while (true)
-                {
-                    var context = listener.GetContext();
-                    var bytes = Encoding.UTF8.GetBytes(body);
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
-                    Interlocked.Increment(ref served);
-                }
-            }
-            catch (Exception)
-            {
-            }
-        });
-        server.IsBackground = true;
-        server.Start();
+        var server = new TestWorld.Server("{\"time\":" + (now + 7200) + "}");
         try
         {
             int synced = 0;
             EventCentre.AddListener(GameEventType.OnServerTimeSynced_NoArgs, () => synced++);
-            StartGame(new TimeHelp.TimeSyncInfo("http://127.0.0.1:" + port + "/", "(?<=\"time\":)[0-9]{10}"));
+            StartGame(new TimeHelp.TimeSyncInfo(server.Url, "(?<=\"time\":)[0-9]{10}"));
             var field = typeof(TimeHelp).GetField("ServerTimeSynced", BindingFlags.Instance | BindingFlags.NonPublic);
             int seed = (int)field.GetValue(TimeHelp.Instance);
 
             // The first round gets a time two hours off: it is rejected.
-            for (int i = 0; i < 400 && (served == 0 || Time.time < 8); i++)
+            for (int i = 0; i < 400 && (server.Served == 0 || Time.time < 8); i++)
             {
                 TestWorld.Frames(1, 0.1f);
                 Thread.Sleep(5);
@@ -159,7 +129,7 @@ public class Issue3_DataTests
             Assert.False(TimeHelp.Instance.IsServerTimeSynced);
 
             // The retry round gets a time close to the device's: it is accepted.
-            body = "{\"time\":" + (now + 100) + "}";
+            server.Body = "{\"time\":" + (now + 100) + "}";
             for (int i = 0; i < 400 && !TimeHelp.Instance.IsServerTimeSynced; i++)
             {
                 TestWorld.Frames(1, 0.1f);
@@ -171,7 +141,7 @@ public class Issue3_DataTests
         }
         finally
         {
-            listener.Close();
+            server.Dispose();
         }
     }
 

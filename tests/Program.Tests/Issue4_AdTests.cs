@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Threading.Tasks;
 using EVVANOR;
 using Xunit;
 
@@ -252,21 +248,10 @@ public class Issue4_AdTests
     public void RemoteConfigIsFetchedAndRead()
     {
         TestWorld.Reset();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-        probe.Stop();
-        var listener = new HttpListener();
-        listener.Prefixes.Add(url);
-        listener.Start();
         string json = "{\"cn\":{\"key\":[\"A_TTAd\",\"A_Nope\",\"A_GDT\"],\"value\":[3,9,1]},\"other\":{\"key\":[\"A_Admob\"],\"value\":[5]},\"oneAdPlayMaxCount\":4,"
             + "\"InterstitialAd\":{\"cn\":{\"key\":[\"A_UnityAd\"],\"value\":[2]},\"other\":{\"key\":[\"A_VungleAd\"],\"value\":[7]},\"oneAdPlayMaxCount\":1}}";
-        Task.Run(() =>
-        {
-            var context = listener.GetContext();
-            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(json));
-            context.Response.Close();
-        });
+        var server = new TestWorld.Server(json);
+        string url = server.Url;
         bool? success = null;
         HttpRequest.Instance.Request(url, (isSuc, request) =>
         {
@@ -278,7 +263,7 @@ public class Issue4_AdTests
             TestWorld.Frames(1);
             Thread.Sleep(10);
         }
-        listener.Stop();
+        server.Dispose();
         Assert.True(success);
         Func<List<ItemRandomObject>, string> show = list => string.Join(",", list.Select(o => o.adtype + "=" + o.Weight));
         Assert.Equal("A_TTAd=3,A_GDT=1", show(AdRandomCtr.cn));

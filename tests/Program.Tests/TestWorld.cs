@@ -1,6 +1,10 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -83,5 +87,52 @@ public static class TestWorld
             Console.SetOut(old);
         }
         return writer.ToString();
+    }
+
+    /// <summary>
+    /// A loopback HTTP server on a free port answering every request with Body until disposed.
+    /// </summary>
+    public sealed class Server : IDisposable
+    {
+        private readonly HttpListener _Listener = new HttpListener();
+        public readonly string Url;
+        public volatile string Body;
+        public int Served;
+
+        public Server(string body)
+        {
+            Body = body;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            _Listener.Prefixes.Add(Url);
+            _Listener.Start();
+            new Thread(Run) { IsBackground = true }.Start();
+        }
+
+        private void Run()
+        {
+            try
+            {
+                while (true)
+                {
+                    var context = _Listener.GetContext();
+                    var bytes = Encoding.UTF8.GetBytes(Body);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                    Interlocked.Increment(ref Served);
+                }
+            }
+            catch (Exception)
+            {
+                // Closed.
+            }
+        }
+
+        public void Dispose()
+        {
+            _Listener.Close();
+        }
     }
 }
