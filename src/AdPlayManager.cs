@@ -97,12 +97,12 @@ public class AdPlayManager : Singleton<AdPlayManager>
     #region 横幅
     public void ShowBannerAd()
     {
-
+        EVVANOR.AdManager.Instance.ShowBannerAd();
     }
 
     public void HideBannerAd()
     {
-
+        EVVANOR.AdManager.Instance.HideBannerAd();
     }
     #endregion
 

@@ -49,6 +49,7 @@ public class DebugTools
     [Conditional("UNITY_EDITOR")]
     public static void LogNormal(object info)
     {
+        Log(info);
     }
 
     [Conditional("Verbose")]
@@ -61,6 +62,7 @@ public class DebugTools
             builder.Append(strInfo);
             builder.Append(" ");
         }
+        Log(builder.ToString());
     }
 
     [Conditional("Verbose")]
@@ -68,6 +70,7 @@ public class DebugTools
     public static void LogWithClass<T>(object info)
     {
         string tag = string.Format("[<Color=#AA7755>{0}</Color>] {1}", typeof(T).Name, info);
+        Log(tag);
     }
 
     [Conditional("Verbose")]
@@ -82,6 +85,7 @@ public class DebugTools
     [Conditional("UNITY_EDITOR")]
     public static void LogWarning(object info)
     {
+        Debug.LogWarning(info);
     }
 
     [Conditional("Verbose")]
@@ -97,7 +101,7 @@ public class DebugTools
     public static void LogWithError(object info, Color _color)
     {
         string tag = string.Format("<Color=#{0}>{1}</Color>", ColorUtility.ToHtmlStringRGB(_color), info);
-        LogError(info);
+        LogError(tag);
     }
 
     /// <summary>

@@ -18,9 +18,10 @@ public class GameManager : MonoSingleton<GameManager>
             yield return null;
         }
         LocalConfigsCtrl.Instance.Load();
+        // The statistics listen before the first save data is read, so they hear its load errors.
+        GameDataManager.Init();
         EVVANOR.AdManager.Instance.Init();
         AdPlayManager.Instance.Init();
-        GameDataManager.Init();
         // UIRoot builds its own children when it is made.
         var uiRoot = UIRoot.Instance;
         GuideSystem.GuideManager.Instance.Init();

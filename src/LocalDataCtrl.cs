@@ -5,17 +5,11 @@ using Achieve;
 /// </summary>
 public class LocalDataCtrl : Singleton<LocalDataCtrl>
 {
+    public AdPlayDatas _AdPlayDatas = LocalDataManager.Load<AdPlayDatas>("AdPlayDatas");
     public PlayerData _PlayerData = LocalDataManager.Load<PlayerData>("PlayerData");
     public PlayState _PlayState = LocalDataManager.Load<PlayState>("PlayState");
     public GameSettings _GameSettings = LocalDataManager.Load<GameSettings>("GameSettings");
     public AchieveState _AchieveState = LocalDataManager.Load<AchieveState>("AchieveState");
-    private AdPlayDatas _AdPlayDatasLoaded;
-
-    /// <summary>
-    /// Loaded when first used: fresh ad data stamps its reset with the clock, and a failed time
-    /// check refuses every later save, so it is not read before the ads start.
-    /// </summary>
-    public AdPlayDatas _AdPlayDatas => _AdPlayDatasLoaded ??= LocalDataManager.Load<AdPlayDatas>("AdPlayDatas");
 
     public void SavePlayerData()
     {

@@ -25,6 +25,16 @@ namespace EVVANOR
             _Ad.ShowRewardAd(action, adtype);
         }
 
+        public void ShowBannerAd()
+        {
+            _Ad.ShowBannerAd();
+        }
+
+        public void HideBannerAd()
+        {
+            _Ad.HideBannerAd();
+        }
+
         public void ShowExpressFeedAd()
         {
             _Ad.ShowExpressFeedAd();

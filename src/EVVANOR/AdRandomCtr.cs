@@ -32,7 +32,8 @@ namespace EVVANOR
     }
 
     /// <summary>
-    /// Keys are ADTYPE names and values their weights; a name this build does not know is left out.
+    /// Keys are ADTYPE names and values their weights; a name this build does not know, or a weight
+    /// of 0, is left out.
     /// </summary>
     private static List<ItemRandomObject> ToItems(AdConfigItem configItem)
     {
@@ -43,7 +44,7 @@ namespace EVVANOR
       }
       for (int i = 0; i < configItem.key.Length; i++)
       {
-        if (Enum.TryParse(configItem.key[i], out ADTYPE adtype))
+        if (Enum.TryParse(configItem.key[i], out ADTYPE adtype) && configItem.value[i] > 0)
         {
           list.Add(new ItemRandomObject { name = configItem.key[i], adtype = adtype, Weight = configItem.value[i] });
         }

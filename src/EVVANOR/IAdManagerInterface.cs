@@ -10,6 +10,8 @@ namespace EVVANOR
         void Init();
         (bool, string) IsRewardAdOk(ADTYPE adtype = ADTYPE.A_Auto);
         void ShowRewardAd(Action<bool> action, ADTYPE adtype = ADTYPE.A_Auto);
+        void ShowBannerAd();
+        void HideBannerAd();
         void ShowExpressFeedAd();
         void HideExpressFeedAd();
     }

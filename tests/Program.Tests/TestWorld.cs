@@ -62,11 +62,48 @@ public static class TestWorld
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", DataPath);
     }
 
+    /// <summary>
+    /// Starts the game as the host does (a camera and the GameManager object, then frames), with the
+    /// time sources pointed at the given urls.
+    /// </summary>
+    public static void StartGame(params TimeHelp.TimeSyncInfo[] urls)
+    {
+        typeof(TimeHelp).GetField("timeSyncUrls", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(TimeHelp.Instance, urls);
+        new GameObject("Main Camera").AddComponent<Camera>();
+        new GameObject("GameManager").AddComponent<GameManager>();
+        Frames(10);
+    }
+
+    /// <summary>
+    /// The path of a save file under the test's data folder.
+    /// </summary>
+    public static string LocalFile(string name)
+    {
+        return Path.Combine(DataPath, LocalDataManager.FolderName, name);
+    }
+
     public static void Frames(int count, float deltaTime = 1f / 30)
     {
         for (int i = 0; i < count; i++)
         {
             UnityEngine.Player.RunFrame(deltaTime);
+        }
+    }
+
+    /// <summary>
+    /// Runs the action with the device's language (LANG) set to the given one.
+    /// </summary>
+    public static void Lang(string lang, Action action)
+    {
+        var old = Environment.GetEnvironmentVariable("LANG");
+        Environment.SetEnvironmentVariable("LANG", lang);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LANG", old);
         }
     }
 

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Xunit;
 
-public class Issue2_FsmCoroutineTests
+public class FsmCoroutineTests
 {
     class State : FSMState
     {

@@ -4,7 +4,7 @@ using NETCore.Encrypt.Extensions.Internal;
 using UnityEngine;
 using Xunit;
 
-public class Issue2_DataTests
+public class DataToolTests
 {
     [Serializable]
     public class Data

@@ -3,12 +3,12 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class Issue2Asset : ScriptableObject
+public class NoteAsset : ScriptableObject
 {
     public string _Text;
 }
 
-public class Issue2_AssetBundleTests
+public class AssetBundleTests
 {
     static string Write(string folder, string bundle, string text)
     {
@@ -37,27 +37,27 @@ public class Issue2_AssetBundleTests
             Assert.Same(request, manager.LoadAssetBundleAsync("others"));
             manager.LoadAssetBundleAsync("textures");
             Assert.True(manager.IsLoadAseetBundle);
-            Assert.Null(manager.LoadAsset<Issue2Asset>("others", "Note"));
+            Assert.Null(manager.LoadAsset<NoteAsset>("others", "Note"));
 
             TestWorld.Frames(1);
             Assert.False(manager.IsLoadAseetBundle);
             Assert.Null(manager.LoadAssetBundleAsync("others"));
-            Assert.Equal("local", manager.LoadAsset<Issue2Asset>(AssetBundleNames.others, "Note")._Text);
-            Assert.Equal("streaming only", manager.LoadAsset<Issue2Asset>("textures", "Note")._Text);
+            Assert.Equal("local", manager.LoadAsset<NoteAsset>(AssetBundleNames.others, "Note")._Text);
+            Assert.Equal("streaming only", manager.LoadAsset<NoteAsset>("textures", "Note")._Text);
 
             Object called = null;
-            Issue2Asset got = null;
+            NoteAsset got = null;
             IEnumerator Load()
             {
-                var operation = manager.LoadAssetAsync<Issue2Asset>(AssetBundleNames.others, "Note", asset => called = asset);
+                var operation = manager.LoadAssetAsync<NoteAsset>(AssetBundleNames.others, "Note", asset => called = asset);
                 yield return operation;
-                got = operation.GetAsset<Issue2Asset>();
+                got = operation.GetAsset<NoteAsset>();
             }
             manager.StartCoroutine(Load());
             Assert.Null(got);
             TestWorld.Frames(1);
             Assert.Equal("local", got._Text);
-            Assert.Equal("local", ((Issue2Asset)called)._Text);
+            Assert.Equal("local", ((NoteAsset)called)._Text);
         }
         finally
         {
@@ -78,9 +78,9 @@ public class Issue2_AssetBundleTests
         TestWorld.Frames(1);
 
         Assert.False(manager.IsLoadAseetBundle);
-        string log = TestWorld.Output(() => Assert.Null(manager.LoadAsset<Issue2Asset>("sounds", "Note")));
+        string log = TestWorld.Output(() => Assert.Null(manager.LoadAsset<NoteAsset>("sounds", "Note")));
         Assert.Contains("There is no asset with name \"Note\" in loadedAssetBundle sounds", log);
-        Assert.Null(manager.LoadAssetAsync<Issue2Asset>(AssetBundleNames.sounds, "Note"));
+        Assert.Null(manager.LoadAssetAsync<NoteAsset>(AssetBundleNames.sounds, "Note"));
         Assert.NotSame(request, manager.LoadAssetBundleAsync("sounds"));
     }
 }

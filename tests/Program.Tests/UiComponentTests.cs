@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Issue2_ComponentTests
+public class UiComponentTests
 {
     static GameObject[] Children(GameObject parent, int count)
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class Issue3_UiTests
+public class UiTests
 {
     private static RectTransform Rect(string name, Vector3 position, Vector2 size, float scale = 1)
     {

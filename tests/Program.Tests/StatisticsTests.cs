@@ -3,14 +3,13 @@ using EVVANOR;
 using GuideSystem;
 using Xunit;
 
-public class Issue6_StatisticsTests
+public class StatisticsTests
 {
-    // The statistics and the riddle controller as GameManager's start sets them going.
+    // The game started as the host starts it: the statistics, the riddle controller and the texts.
     static void Start()
     {
         TestWorld.Reset();
-        GameDataManager.Init();
-        RiddleCtrl.Instance.Init();
+        TestWorld.StartGame();
     }
 
     static string Send<T>(GameEventType type, T args) where T : GameEventSystem.IGameEventArgs
@@ -28,9 +27,9 @@ public class Issue6_StatisticsTests
         AdmobAdMgr.Fill = TTAdsMgr.Fill = GDTAdsMgr.Fill = UnityAdMgr.Fill = VungleAdMgr.Fill = TanvADManager.Fill = fill;
     }
 
-    static PlayState Saved()
+    static PlayState State()
     {
-        return new LocalDataCtrl()._PlayState;
+        return LocalDataCtrl.Instance._PlayState;
     }
 
     [Fact]
@@ -41,10 +40,10 @@ public class Issue6_StatisticsTests
 
         Assert.Contains("OnBegin 1004", Send(GameEventType.OnEnterRiddleGame, new OnEnterRiddleGameArgs { _EnterLevelID = 1004 }));
         Send(GameEventType.OnRiddleStepComplete_NoArgs);
-        Assert.Equal(1, Saved().RiddleLevelStates.Find(s => s.ID == 1004).PlayProgress);
+        Assert.Equal(1, State().RiddleLevelStates.Find(s => s.ID == 1004).PlayProgress);
         var fail = Send(GameEventType.OnRiddleStepFail_NoArgs);
         Assert.Contains("OnFailed 1004 当前步骤序号:1", fail);
-        Assert.Contains("GA.1002.EventID", fail);
+        Assert.Contains("GA.1002.EventID {GA.1002.EventKey=1004-1}", fail);
         var complete = Send(GameEventType.OnCompleteRiddleGame_NoArgs);
         Assert.Contains("SetLevel", complete);
         Assert.Contains("updateLevelEventWithLevel 5", complete);
@@ -59,23 +58,23 @@ public class Issue6_StatisticsTests
     }
 
     [Fact]
-    public void EnteringHangUp_CountsAndSaves()
+    public void EnteringHangUp_Counts()
     {
         Start();
         Send(GameEventType.OnEnterHangUpGame_NoArgs);
         Send(GameEventType.OnEnterHangUpGame_NoArgs);
-        Assert.Equal(2, Saved().PlayHangupStates.EnterHangUpGameTimes);
+        Assert.Equal(2, State().PlayHangupStates.EnterHangUpGameTimes);
     }
 
     [Fact]
-    public void PaidHint_MarksCurrentStepAndSaves()
+    public void PaidHint_MarksCurrentStep()
     {
         Start();
         Send(GameEventType.OnEnterRiddleGame, new OnEnterRiddleGameArgs { _EnterLevelID = 1001 });
         Send(GameEventType.OnRiddleStepComplete_NoArgs);
         var log = Send(GameEventType.PayHint, new PayHintArgs { leveID = "1001", step = "1" });
-        Assert.Contains("GA.1002.EventKey.1002", log);
-        var steps = Saved().RiddleLevelStates[0].StepStates;
+        Assert.Contains("GA.1002.EventID {GA.1002.EventKey.1002=1001-1}", log);
+        var steps = State().RiddleLevelStates[0].StepStates;
         Assert.False(steps[0].HasPayHint);
         Assert.True(steps[1].HasPayHint);
     }
@@ -119,9 +118,9 @@ public class Issue6_StatisticsTests
         answers["q3"] = new AnswerState { QuestionID = "q3", ShownAnswerID = "a3" };
         var lines = Send(GameEventType.OnGetAnswerBonus_NoArgs).Trim().Split('\n');
         Assert.Equal(4, lines.Length);
-        Assert.Contains("GA.1012.EventKey.1001=", lines[0]);
+        Assert.Contains("GA.1012.EventKey.1001=q2-a2", lines[0]);
         Assert.Contains("GA.1012.EventKey.1002=2", lines[1]);
-        Assert.Contains("GA.1012.EventKey.1001=", lines[2]);
+        Assert.Contains("GA.1012.EventKey.1001=q3-a3", lines[2]);
         Assert.Contains("GA.1013.EventKey.1001=2", lines[3]);
 
         answers.Clear();
@@ -142,15 +141,23 @@ public class Issue6_StatisticsTests
     [Fact]
     public void RewardSuccessAndNoFill_ReportTheArgsFormatAndValues()
     {
-        TestWorld.Reset();
-        AdManager.Instance.Init();
-        AdPlayManager.Instance.Init();
-        GameDataManager.Init();
+        Start();
         var args = new PlayRewardArgs { _EventValueID_Format = "{0} HP", _EventValueID_FormatValue = new[] { "5" } };
         Fill(true);
         Assert.Contains("TalkingDataGA.OnEvent GA.1001.EventID {GA.1001.EventKey=5 HP}", TestWorld.Output(() => AdPlayManager.Instance.PlayReward(() => { }, args)));
         Fill(false);
         Assert.Contains("TalkingDataGA.OnEvent GA.1021.EventID {GA.1021.EventKey.1001=5 HP}", TestWorld.Output(() => AdPlayManager.Instance.PlayReward(() => { }, args)));
         Fill(true);
+    }
+
+    [Fact]
+    public void ItemHintCharacterAchieveAndTeacherEvents_CarryTheirValues()
+    {
+        Start();
+        Assert.Contains("GA.1004.EventID {Desk_77=12}", Send(GameEventType.OnItemLvUp, new OnItemLvUpArgs { itemID = "Desk_77", itemLv = "12" }));
+        Assert.Contains("GA.1006.EventID {GA.1006.EventKey=1004-3}", Send(GameEventType.OnGetADHint, new OnGetADHintArgs { LevelID = 1004, Progress = 3 }));
+        Assert.Contains("GA.1015.EventID {GA.1015.EventKey.1001=Name_C1-C1}", Send(GameEventType.OnCharacterLevelUpFirst, new OnCharacterLevelUpFirstArgs(new Character.CharacterConfig { ID = "C1", NameID = "Name_C1" })));
+        Assert.Contains("GA_1025_EventID {GA_1025_EventKey=T1-4}", Send(GameEventType.OnTeacherLevelUp, new OnTeacherLevelUpArgs { TeacherID = "T1", CurLevel = 4 }));
+        Assert.Contains("GA.1019.EventID {GA.1019.EventKey.1001=Achieve_Name_1001-1001}", Send(GameEventType.AchieveGetBonus, new AchieveGetBonusArgs(Achieve.AchieveCtrl.Instance._Achieves["1001"])));
     }
 }

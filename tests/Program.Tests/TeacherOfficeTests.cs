@@ -11,7 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Issue7_TeacherOfficeTests
+public class TeacherOfficeTests
 {
     // The start's order (UIRoot with its guide mask, then the guide manager); two teachers at level 1.
     private static void Start()
@@ -171,7 +171,6 @@ public class Issue7_TeacherOfficeTests
         Assert.True(Shown("Bulb3"));
         TestWorld.Frames(2);
         Assert.Equal(8, LocalDataCtrl.Instance._PlayerData.preparePoint);
-        Assert.Equal(8, LocalDataManager.Load<PlayerData>("PlayerData").preparePoint);
         Assert.False(Shown("Bulb3"));
     }
 

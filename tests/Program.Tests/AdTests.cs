@@ -6,7 +6,7 @@ using System.Threading;
 using EVVANOR;
 using Xunit;
 
-public class Issue4_AdTests
+public class AdTests
 {
     const string Zh = "zh_CN.UTF-8", En = "en_US.UTF-8";
     static readonly Type[] Nets = { typeof(AdmobAdMgr), typeof(TTAdsMgr), typeof(GDTAdsMgr), typeof(UnityAdMgr), typeof(VungleAdMgr), typeof(TanvADManager) };
@@ -28,20 +28,6 @@ public class Issue4_AdTests
     static string[] Shown(Action action)
     {
         return Calls(TestWorld.Output(action));
-    }
-
-    static void Lang(string lang, Action action)
-    {
-        var old = Environment.GetEnvironmentVariable("LANG");
-        Environment.SetEnvironmentVariable("LANG", lang);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("LANG", old);
-        }
     }
 
     // Each network of the order in turn is the first with fill and shows; with none, nothing shows.
@@ -70,12 +56,7 @@ public class Issue4_AdTests
         AdPlayManager.Instance.Init();
         var args = new PlayRewardArgs { _EventValueID_Format = "{0} HP", _EventValueID_FormatValue = new[] { "5" } };
         PlayRewardArgs suc = null, notFill = null;
-        // As GameStatistics reports a reward success.
-        EventCentre.AddListener<PlayRewardArgs>(GameEventType.PlayRewardSuc, a =>
-        {
-            suc = a;
-            GA_Helper.Send_GAEvent("GA.1001.EventID", new List<GA_Helper.GA_Struct> { new GA_Helper.GA_Struct("GA.1001.EventKey", null, a._EventValueID_Format, a._EventValueID_FormatValue) });
-        });
+        EventCentre.AddListener<PlayRewardArgs>(GameEventType.PlayRewardSuc, a => suc = a);
         EventCentre.AddListener<PlayRewardArgs>(GameEventType.RewardNotFill, a => notFill = a);
         int calls = 0;
 
@@ -83,7 +64,6 @@ public class Issue4_AdTests
         Assert.Single(Calls(log, @"\w+\.ShowRewardAd"));
         Assert.Equal(1, calls);
         Assert.Same(args, suc);
-        Assert.Contains("TalkingDataGA.OnEvent GA.1001.EventID {GA.1001.EventKey=5 HP}", log);
         Assert.False(AdPlayManager.Instance.IsPlayingAD);
         Assert.Null(notFill);
 
@@ -144,14 +124,14 @@ public class Issue4_AdTests
     {
         var ad = NewAdIOS();
         Action reward = () => ad.ShowRewardAd(ok => { });
-        Lang(Zh, () =>
+        TestWorld.Lang(Zh, () =>
         {
             Chain(reward, "TTAdsMgr.ShowRewardAd", "GDTAdsMgr.ShowRewardAd", "AdmobAdMgr.ShowRewardAd", "UnityAdMgr.ShowRewardAd", "VungleAdMgr.ShowRewardAd", "TanvADManager.ShowRewardAd");
             Chain(() => ad.ShowInterstitialAd(), "TTAdsMgr.ShowFullScreenVideoAd", "GDTAdsMgr.ShowIntertertalAd", "AdmobAdMgr.ShowIntertertalAd", "UnityAdMgr.ShowInterstitialAd", "VungleAdMgr.ShowIntertertalAd", "TanvADManager.ShowInterAd");
             Chain(ad.ShowBannerAd, "TTAdsMgr.ShowBannerAd", "GDTAdsMgr.ShowBannerAd", "AdmobAdMgr.ShowBannerAd");
             Chain(ad.ShowClueAd, "TTAdsMgr.ShowCubeAd", "GDTAdsMgr.ShowCubeAd", "AdmobAdMgr.ShowCubeAd");
         });
-        Lang(En, () =>
+        TestWorld.Lang(En, () =>
         {
             Chain(reward, "AdmobAdMgr.ShowRewardAd", "UnityAdMgr.ShowRewardAd", "VungleAdMgr.ShowRewardAd", "GDTAdsMgr.ShowRewardAd", "TTAdsMgr.ShowRewardAd", "TanvADManager.ShowRewardAd");
             Chain(() => ad.ShowInterstitialAd(), "AdmobAdMgr.ShowIntertertalAd", "UnityAdMgr.ShowInterstitialAd", "VungleAdMgr.ShowIntertertalAd", "GDTAdsMgr.ShowIntertertalAd", "TTAdsMgr.ShowIntertertalAd", "TanvADManager.ShowInterAd");
@@ -165,7 +145,7 @@ public class Issue4_AdTests
         var named = new[] { (ADTYPE.A_TTAd, "TTAdsMgr", "TTAdsMgr.ShowFullScreenVideoAd"), (ADTYPE.A_Admob, "AdmobAdMgr", "AdmobAdMgr.ShowIntertertalAd"), (ADTYPE.A_GDT, "GDTAdsMgr", "GDTAdsMgr.ShowIntertertalAd"), (ADTYPE.A_UnityAd, "UnityAdMgr", "UnityAdMgr.ShowInterstitialAd"), (ADTYPE.A_VungleAd, "VungleAdMgr", "VungleAdMgr.ShowIntertertalAd") };
         foreach (var lang in new[] { Zh, En })
         {
-            Lang(lang, () =>
+            TestWorld.Lang(lang, () =>
             {
                 foreach (var (type, net, inter) in named)
                 {
@@ -195,7 +175,7 @@ public class Issue4_AdTests
         var ad = NewAdIOS();
         AdRandomCtr.InitRandomConfig("{\"cn\":{\"key\":[\"A_TTAd\",\"A_GDT\"],\"value\":[0,1]},\"other\":{\"key\":[\"A_VungleAd\"],\"value\":[1]},\"oneAdPlayMaxCount\":2,"
             + "\"InterstitialAd\":{\"cn\":{\"key\":[\"A_Admob\"],\"value\":[1]},\"other\":{\"key\":[],\"value\":[]},\"oneAdPlayMaxCount\":1}}");
-        Lang(Zh, () =>
+        TestWorld.Lang(Zh, () =>
         {
             Fill("TTAdsMgr", "GDTAdsMgr");
             var picks = Shown(() =>
@@ -206,6 +186,9 @@ public class Issue4_AdTests
                 }
             });
             Assert.Equal(new[] { "GDTAdsMgr.ShowRewardAd", "GDTAdsMgr.ShowRewardAd", "TTAdsMgr.ShowRewardAd", "GDTAdsMgr.ShowRewardAd" }, picks);
+            // A network weighted 0 is never drawn: with only it filled, the language's chain shows an ad.
+            Fill("TTAdsMgr");
+            Assert.Equal(new[] { "TTAdsMgr.ShowRewardAd" }, Shown(() => ad.ShowRewardAd(ok => { }, ADTYPE.A_Config)));
 
             ad = new AdIOS();
             ad.Init();
@@ -219,7 +202,7 @@ public class Issue4_AdTests
             });
             Assert.Equal(new[] { "AdmobAdMgr.ShowIntertertalAd", "UnityAdMgr.ShowInterstitialAd", "AdmobAdMgr.ShowIntertertalAd" }, picks);
         });
-        Lang(En, () =>
+        TestWorld.Lang(En, () =>
         {
             Fill(Nets.Select(n => n.Name).ToArray());
             Assert.Equal(new[] { "VungleAdMgr.ShowRewardAd" }, Shown(() => ad.ShowRewardAdConfig(ok => { })));
@@ -229,10 +212,16 @@ public class Issue4_AdTests
     }
 
     [Fact]
-    public void ExpressFeedFreeSkipsShowAndHide()
+    public void BannerShowsAndHidesAndExpressFeedFreeSkipsFeeds()
     {
         TestWorld.Reset();
         AdManager.Instance.Init();
+        var banner = TestWorld.Output(() => TestWorld.Lang(En, () =>
+        {
+            AdPlayManager.Instance.ShowBannerAd();
+            AdPlayManager.Instance.HideBannerAd();
+        }));
+        Assert.Equal(new[] { "AdmobAdMgr.ShowBannerAd", "TTAdsMgr.HideBannerAd", "AdmobAdMgr.HideBannerAd", "GDTAdsMgr.HideBannerAd" }, Calls(banner, @"\w+\.\w+BannerAd"));
         Action showHide = () =>
         {
             AdPlayManager.Instance.ShowExpressFeedAd();

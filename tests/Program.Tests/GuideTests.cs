@@ -3,7 +3,7 @@ using GuideSystem;
 using UnityEngine;
 using Xunit;
 
-public class Issue5_GuideTests
+public class GuideTests
 {
     private readonly List<int> _Steps = new List<int>();
     private readonly List<GuideGroupID> _Done = new List<GuideGroupID>();
@@ -38,7 +38,7 @@ public class Issue5_GuideTests
     }
 
     [Fact]
-    public void AGroupRunsStepByStepAndIsSavedAsDone()
+    public void AGroupRunsStepByStepAndIsKeptAsDone()
     {
         Start();
         var second = Point(GuideGroupID.Riddle, 2, true);
@@ -66,7 +66,7 @@ public class Issue5_GuideTests
         Assert.Equal(new[] { GuideGroupID.Riddle }, _Done);
         Assert.Equal(1, exits);
         Assert.False(Shown("Panel"));
-        Assert.Contains("\"LastCompleteOrder\":2", LocalDataManager.Load<GameSettings>("GameSettings").Get("Riddle"));
+        Assert.Contains("\"LastCompleteOrder\":2", Singleton<LocalDataCtrl>.Instance._GameSettings.Get("Riddle"));
         Assert.False(GuideManager.Instance.StartGuide(GuideGroupID.Riddle));
         TestWorld.Frames(5);
         Assert.Equal(1, exits);

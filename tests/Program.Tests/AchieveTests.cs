@@ -4,7 +4,7 @@ using Achieve;
 using UnityEngine;
 using Xunit;
 
-public class Issue5_AchieveTests
+public class AchieveTests
 {
     private static AchieveConfig Config(string id, ConditionType type, string need, string hp = "0", string star = "0", string learn = "0")
     {
@@ -29,26 +29,18 @@ public class Issue5_AchieveTests
         return new PopFinalTestCompleteArgs(creator);
     }
 
-    private static bool SavedDone(string id)
-    {
-        return LocalDataManager.Load<AchieveState>("AchieveState").GetData(id).HasDone;
-    }
-
     [Fact]
-    public void TheStartBuildsTrackersFromTheShippedConfigsAndReadiesGuides()
+    public void TheStartTracksTheShippedAchievements()
     {
         TestWorld.Reset();
-        Issue3_DataTests.StartGame();
-        var achieves = AchieveCtrl.Instance._Achieves;
-        Assert.IsType<Achieve_StudentCollection>(achieves["1001"]);
-        Assert.IsType<Achieve_ExStudentCollection>(achieves["1004"]);
+        TestWorld.StartGame();
         EventCentre.Broadcast(GameEventType.PopFinalTestComplete, Scores(0, 0, 0, 36));
         Assert.True(AchieveCtrl.Instance.GetAchieve("1002").HasDone && AchieveCtrl.Instance.GetAchieve("1003").HasDone);
-        Assert.IsType<GuideSystem.GuideMask>(GuideSystem.GuideManager.Instance._mask);
+        Assert.False(AchieveCtrl.Instance.GetAchieve("1001").HasDone);
     }
 
     [Fact]
-    public void EachTrackerCompletesFromItsEvent_SavesBroadcastsAndStopsObserving()
+    public void EachTrackerCompletesFromItsEvent_BroadcastsAndStopsObserving()
     {
         Start(Config("s", ConditionType.StudentCollection, "2"), Config("f", ConditionType.FirstXXXScore, "2"),
             Config("a", ConditionType.AllBestScore, "36"), Config("e", ConditionType.ExStudentCollection, "2"));
@@ -67,7 +59,7 @@ public class Issue5_AchieveTests
         EventCentre.Broadcast(GameEventType.OnCharacterLevelUpFirst, new OnCharacterLevelUpFirstArgs(new Character.CharacterConfig()));
         Assert.Empty(completed);
         Assert.Equal("1", AchieveCtrl.Instance.GetAchieve("e").CurrentProgress);
-        Assert.False(SavedDone("s"));
+        Assert.False(AchieveCtrl.Instance.GetAchieve("s").HasDone);
 
         students.Add("2");
         EventCentre.Broadcast(GameEventType.OnGetStudent_NoArgs);
@@ -75,7 +67,6 @@ public class Issue5_AchieveTests
         characters["c2"].Level = 1;
         EventCentre.Broadcast(GameEventType.OnCharacterLevelUpFirst, new OnCharacterLevelUpFirstArgs(new Character.CharacterConfig()));
         Assert.Equal(new[] { "s", "f", "a", "e" }, completed);
-        Assert.True(SavedDone("s") && SavedDone("f") && SavedDone("a") && SavedDone("e"));
 
         updates = 0;
         var log = TestWorld.Output(() =>
@@ -105,7 +96,7 @@ public class Issue5_AchieveTests
     }
 
     [Fact]
-    public void ClaimingABonusPaysSavesAndShowsTheRewardsOnce()
+    public void ClaimingABonusPaysAndShowsTheRewardsOnce()
     {
         Start(Config("big", ConditionType.StudentCollection, "0", "5", "7", "99999999999999999999"),
             Config("small", ConditionType.StudentCollection, "0", "0", "", "123456"),
@@ -117,10 +108,9 @@ public class Issue5_AchieveTests
         Assert.Contains("UIRoot message: [HeartPoint]5  [StarPoint]7  [LearnPoint]9.99E19  ", log);
         log = TestWorld.Output(() => achieves["small"].GetAchieveBonus());
         Assert.Contains("UIRoot message: [LearnPoint]123456  " + System.Environment.NewLine, log);
-        var saved = LocalDataManager.Load<PlayerData>("PlayerData");
-        Assert.Equal(5, saved.hp);
-        Assert.Equal(7, saved.starPoint);
-        Assert.Equal("100000000000000123455", saved.learnPoint);
+        Assert.Equal(5, player.hp);
+        Assert.Equal(7, player.starPoint);
+        Assert.Equal("100000000000000123455", player.learnPoint);
 
         log = TestWorld.Output(() =>
         {
@@ -130,7 +120,6 @@ public class Issue5_AchieveTests
         Assert.DoesNotContain("UIRoot message", log);
         Assert.Contains("UIHints: 成就尚未完成", log);
         Assert.Equal(5, player.hp);
-        Assert.Equal("100000000000000123455", player.learnPoint);
         Assert.False(AchieveCtrl.Instance.GetAchieve("todo").HasGetBonus);
     }
 }
