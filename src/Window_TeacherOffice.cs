@@ -32,6 +32,40 @@ public class Window_TeacherOffice : WindowBase
     public Text _ItemsCollectionProgress;
 
 
+    /// <summary>
+    /// Makes the office's parts: its buttons, texts and bars, its guide's steps on the teacher-list,
+    /// collection and help buttons, and a group of prepare-point bulbs to pick up.
+    /// </summary>
+    private void Awake()
+    {
+        _BackHangUp = MakeButton("BackHangUp", new Vector2(100, 1820));
+        _TeacherList = MakeButton("TeacherList", new Vector2(270, 100));
+        _Collection = MakeButton("Collection", new Vector2(540, 100));
+        _Help = MakeButton("Help", new Vector2(810, 100));
+        _ItemsCollectionProgress = MakePart("ItemsCollectionProgress", transform).AddComponent<Text>();
+        _ResultShow = MakePart("ResultShow", transform).AddComponent<ExcavateResultDelayShow>();
+        _ItemBar = MakePart("ItemBar", transform).AddComponent<DrinkItemsCreator>();
+        _ClassroomBookFullNotice = MakePart("ClassroomBookFullNotice", transform).transform;
+        _CollectionRender = MakePart("CollectionRender", transform).transform;
+        int order = 1;
+        foreach (var button in new[] { _TeacherList, _Collection, _Help })
+        {
+            var point = button.gameObject.AddComponent<ClickGuidePoint>();
+            point._guideGroupID = GuideGroupID.TeacherOffice;
+            point._order = order++;
+            point._ClickTarget = button;
+            point.AddHightLightToPreset((RectTransform)button.transform);
+        }
+        var group = MakePart("PreparePointGroup", transform).AddComponent<PreparePointGroup>();
+        group._Points = 3;
+        for (int i = 0; i < 3; i++)
+        {
+            var bulb = MakeImage("PreparePointBulb" + i, new Vector2(340 + 200 * i, 960), new Vector2(60, 60), group.transform).gameObject.AddComponent<PreparePointBulb>();
+            bulb._Group = group;
+            group._Bulbs.Add(bulb);
+        }
+    }
+
     public override void Init(WindowName Name)
     {
         base.Init(Name);

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Collection;
-using Excavate;
-using GuideSystem;
-using ItemSystem.Drink;
 using Teacher;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,37 +10,16 @@ using Xunit;
 
 public class TeacherOfficeTests
 {
-    // The start's order (UIRoot with its guide mask, then the guide manager); two teachers at level 1.
-    private static void Start()
+    // The game started, the teachers at the given levels, then the office opened through the
+    // hang-up view's button and its transition.
+    private static Window_TeacherOffice Office(params int[] teacherLevels)
     {
         TestWorld.Reset();
-        var root = UIRoot.Instance;
-        GuideManager.Instance.Init();
-        TeacherCharacterCtrl.Instance._TeacherLevels.AddRange(new[] { 1, 1 });
-    }
-
-    private static T Child<T>(GameObject parent, string name) where T : Component
-    {
-        var obj = new GameObject(name, typeof(RectTransform));
-        obj.transform.SetParent(parent.transform);
-        return obj.AddComponent<T>();
-    }
-
-    // Built as its prefab would be: hidden, with its buttons, text and parts, then Init.
-    private static Window_TeacherOffice Office()
-    {
-        var obj = new GameObject("Window_TeacherOffice", typeof(RectTransform));
-        obj.SetActive(false);
-        var office = obj.AddComponent<Window_TeacherOffice>();
-        office._BackHangUp = Child<UIButton>(obj, "BackHangUp");
-        office._TeacherList = Child<UIButton>(obj, "TeacherList");
-        office._Collection = Child<UIButton>(obj, "Collection");
-        office._Help = Child<UIButton>(obj, "Help");
-        office._ItemsCollectionProgress = Child<Text>(obj, "ItemsCollectionProgress");
-        office._ResultShow = Child<ExcavateResultDelayShow>(obj, "ResultShow");
-        office._ItemBar = Child<DrinkItemsCreator>(obj, "ItemBar");
-        office.Init(WindowName.Window_TeacherOffice);
-        return office;
+        TestWorld.StartGame();
+        TeacherCharacterCtrl.Instance._TeacherLevels.AddRange(teacherLevels);
+        UnityEngine.Object.FindObjectOfType<GameView_HangUp>()._TeacherOffice.onClick.Invoke();
+        TestWorld.Frames(12);
+        return UnityEngine.Object.FindObjectOfType<Window_TeacherOffice>();
     }
 
     private static bool Shown(string name)
@@ -52,56 +28,45 @@ public class TeacherOfficeTests
     }
 
     [Fact]
-    public void OpeningShowsProgressAndDrinksAndGuidesOnlyANewOffice()
+    public void TheHangUpButtonOpensTheOfficeWithItsProgressAndDrinks()
     {
-        Start();
-        var items = CollectableItemsCtrl.Instance;
-        items._PopList.Add(new CollectableItemConfig { ID = "Pen", NeedCount = 2 });
-        items._PopList.Add(new CollectableItemConfig { ID = "Map", NeedCount = 1 });
-        items._CollectedCounts["Pen"] = 2;
-        items._CollectedCounts["Map"] = 1;
-        var office = Office();
-        office._ItemBar._Items.AddRange(new[] { "Tea", "Coffee" });
-
-        office.Open();
-        TestWorld.Frames(2);
-        Assert.Equal("2/2", office._ItemsCollectionProgress.text);
+        var office = Office(1, 1);
+        Assert.False(Shown("GameView_HangUp"));
+        Assert.Equal("<Color=red>0</Color>/3", office._ItemsCollectionProgress.text);
         Assert.False(Shown("Pop_RateUs"));
 
-        // A total level of 1: the office guide runs (it has no steps here) and its end opens Pop_RateUs.
-        items._CollectedCounts["Map"] = 0;
-        TeacherCharacterCtrl.Instance._TeacherLevels.RemoveAt(0);
+        foreach (var item in CollectableItemsCtrl.Instance._PopList)
+        {
+            CollectableItemsCtrl.Instance._CollectedCounts[item.ID] = item.NeedCount;
+        }
+        office._ItemBar._Items.AddRange(new[] { "Tea", "Coffee" });
         office.Close();
         office.Open();
-        TestWorld.Frames(2);
-        Assert.Equal("<Color=red>1</Color>/2", office._ItemsCollectionProgress.text);
-        Assert.True(Shown("Pop_RateUs"));
+        Assert.Equal("3/3", office._ItemsCollectionProgress.text);
         var bar = office._ItemBar.transform;
         Assert.Equal(2, bar.childCount);
         Assert.Equal("Tea", bar.GetChild(0).name);
-
-        items._PopList.Clear();
-        office.Open();
-        Assert.Equal("0/0", office._ItemsCollectionProgress.text);
     }
 
     [Fact]
-    public void OnlyTheOfficeGuideEndingOpensRateUs()
+    public void ANewOfficesGuideRunsOverItsButtonsAndItsEndOpensRateUs()
     {
-        Start();
-        Office().Open();
-        EventCentre.Broadcast(GameEventType.GuideCompleteAll, new GuideCompleteAllArgs(GuideGroupID.Riddle));
-        Assert.False(Shown("Pop_RateUs"));
-        EventCentre.Broadcast(GameEventType.GuideCompleteAll, new GuideCompleteAllArgs(GuideGroupID.TeacherOffice));
+        var office = Office(1);
+        foreach (var button in new[] { office._TeacherList, office._Collection, office._Help })
+        {
+            TestWorld.Frames(12);
+            Assert.Equal(GuideSystem.GuideGroupID.TeacherOffice, GuideSystem.GuideManager.Instance.currentGuideID);
+            Assert.False(Shown("Pop_RateUs"));
+            button.onClick.Invoke();
+        }
+        TestWorld.Frames(12);
         Assert.True(Shown("Pop_RateUs"));
     }
 
     [Fact]
     public void EachButtonOpensItsPop()
     {
-        Start();
-        var office = Office();
-        office.Open();
+        var office = Office(1, 1);
         office._TeacherList.onClick.Invoke();
         office._Collection.onClick.Invoke();
         office._Help.onClick.Invoke();
@@ -111,9 +76,7 @@ public class TeacherOfficeTests
     [Fact]
     public void BackClosesTheOfficeAndOpensHangUpAfterTheTransition()
     {
-        Start();
-        var office = Office();
-        office.Open();
+        var office = Office(1, 1);
         office._BackHangUp.onClick.Invoke();
         TestWorld.Frames(3);
         Assert.True(Shown("Window_TeacherOffice"));
@@ -126,12 +89,9 @@ public class TeacherOfficeTests
     [Fact]
     public void PerSecondListenerOnlyWhileEnabled()
     {
-        Start();
-        var office = Office();
+        var office = Office(1, 1);
         var table = (Dictionary<GameEventType, Delegate>)typeof(EventCentre).GetField("_Listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         Func<int> count = () => table.TryGetValue(GameEventType.PerSecond_NoArgs, out var d) ? d.GetInvocationList().Count(x => (object)x.Target == office) : 0;
-        Assert.Equal(0, count());
-        office.Open();
         Assert.Equal(1, count());
         office.Close();
         Assert.Equal(0, count());
@@ -139,28 +99,22 @@ public class TeacherOfficeTests
         Assert.Equal(1, count());
     }
 
-    private static PreparePointGroup Group(GameObject office, int points)
-    {
-        var group = Child<PreparePointGroup>(office, "Group" + points);
-        group._Points = points;
-        var bulb = Child<PreparePointBulb>(group.gameObject, "Bulb" + points);
-        bulb._Group = group;
-        group._Bulbs.Add(bulb);
-        ((RectTransform)bulb.transform).sizeDelta = new Vector2(60, 60);
-        // The bulb's picture is a child: the hit lands on it and finds the bulb above.
-        ((RectTransform)Child<Image>(bulb.gameObject, "Light" + points).transform).sizeDelta = new Vector2(60, 60);
-        return group;
-    }
-
     [Fact]
     public void HoldingOverBulbsPicksOneGroupAFrame()
     {
-        Start();
-        var office = Office();
-        Group(office.gameObject, 3);
-        Group(office.gameObject, 5);
-        office.Open();
-        Input.SetMousePosition(new Vector3(10, 10, 0));
+        var office = Office(1, 1);
+        // A second group of 5 whose bulb lies over the office's middle bulb, drawn above it.
+        var group = new GameObject("Group5", typeof(RectTransform)).AddComponent<PreparePointGroup>();
+        group.transform.SetParent(office.transform);
+        group._Points = 5;
+        var bulb = new GameObject("Bulb5", typeof(RectTransform)).AddComponent<PreparePointBulb>();
+        bulb.transform.SetParent(group.transform);
+        bulb.transform.position = new Vector3(540, 960, 0);
+        ((RectTransform)bulb.transform).sizeDelta = new Vector2(60, 60);
+        bulb._Group = group;
+        group._Bulbs.Add(bulb);
+        bulb.gameObject.AddComponent<Image>();
+        Input.SetMousePosition(new Vector3(540, 960, 0));
         TestWorld.Frames(1);
         Assert.Equal(0, LocalDataCtrl.Instance._PlayerData.preparePoint);
 
@@ -168,18 +122,18 @@ public class TeacherOfficeTests
         TestWorld.Frames(1);
         Assert.Equal(5, LocalDataCtrl.Instance._PlayerData.preparePoint);
         Assert.False(Shown("Bulb5"));
-        Assert.True(Shown("Bulb3"));
+        Assert.True(Shown("PreparePointBulb1"));
         TestWorld.Frames(2);
         Assert.Equal(8, LocalDataCtrl.Instance._PlayerData.preparePoint);
-        Assert.False(Shown("Bulb3"));
+        Assert.False(Shown("PreparePointBulb0") || Shown("PreparePointBulb1") || Shown("PreparePointBulb2"));
     }
 
     [Fact]
     public void APendingExcavationResultShowsAfterItsDelay()
     {
-        Start();
-        var office = Office();
+        var office = Office(1, 1);
         office._ResultShow._HasResult = true;
+        office.Close();
         office.Open();
         TestWorld.Frames(20);
         Assert.False(Shown("Pop_ExcavateResult_ItemsBonus"));
