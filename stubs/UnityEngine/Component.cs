@@ -28,11 +28,6 @@ namespace UnityEngine
             return _GameObject.GetComponentInChildren<T>();
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return _GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
         public T GetComponentInParent<T>()
         {
             return _GameObject.GetComponentInParent<T>();

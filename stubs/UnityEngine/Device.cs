@@ -140,16 +140,13 @@ namespace UnityEngine
 
     public enum SystemLanguage
     {
-        Chinese = 6,
         English = 10,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41
+        ChineseSimplified = 40
     }
 
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public const int LINES = 1;
         public const int TRIANGLES = 4;
-        public const int QUADS = 7;
 
         public sealed class Batch
         {
@@ -82,10 +81,7 @@ namespace UnityEngine
 
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
-
-        public Shader shader { get; set; }
 
         public void SetInt(string name, int value)
         {
@@ -114,26 +110,15 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
     }
 
-    // No physics: OnCollisionEnter2D is never sent; a collision can be built by hand.
+    // No physics: OnCollisionEnter2D is never sent.
     public struct ContactPoint2D
     {
-        public ContactPoint2D(Vector2 normal)
-        {
-            this.normal = normal;
-        }
-
         public Vector2 normal { get; }
     }
 
     public class Collision2D
     {
         private readonly ContactPoint2D[] _Contacts;
-
-        public Collision2D(Transform transform, params ContactPoint2D[] contacts)
-        {
-            this.transform = transform;
-            _Contacts = contacts;
-        }
 
         public Transform transform { get; }
 

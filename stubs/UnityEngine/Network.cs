@@ -85,18 +85,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class DownloadHandler
-    {
-        private readonly UnityWebRequest _Request;
-
-        internal DownloadHandler(UnityWebRequest request)
-        {
-            _Request = request;
-        }
-
-        public string text { get { return _Request.Get == null ? "" : _Request.Get.Text; } }
-    }
-
     public class UnityWebRequest : IDisposable
     {
         internal HttpGet Get;
@@ -104,13 +92,9 @@ namespace UnityEngine.Networking
         public UnityWebRequest(string url)
         {
             this.url = url;
-            downloadHandler = new DownloadHandler(this);
         }
 
         public string url { get; private set; }
-        public DownloadHandler downloadHandler { get; private set; }
-        public bool isDone { get { return Get != null && Get.Done; } }
-        public string error { get { return isDone ? Get.Error : null; } }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -134,14 +118,10 @@ namespace UnityEngine.Networking
     {
         internal UnityWebRequestAsyncOperation(UnityWebRequest request)
         {
-            webRequest = request;
         }
-
-        public UnityWebRequest webRequest { get; private set; }
-        public override bool isDone { get { return webRequest.isDone; } }
     }
 
-    // The download handler here keeps the raw bytes; no bundle is made from them.
+    // The request here keeps the raw bytes; no bundle is made from them.
     public static class UnityWebRequestAssetBundle
     {
         public static UnityWebRequest GetAssetBundle(string uri)

@@ -9,7 +9,6 @@ namespace UnityEngine
     [Flags]
     public enum HideFlags
     {
-        None = 0,
         HideAndDontSave = 61
     }
 
@@ -63,10 +62,6 @@ namespace UnityEngine
             {
                 Player._Destroy.Add(obj);
             }
-        }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
         }
 
         public static T FindObjectOfType<T>() where T : Object

@@ -7,7 +7,6 @@ namespace UnityEngine
     [Flags]
     public enum AdditionalCanvasShaderChannels
     {
-        None = 0,
         TexCoord1 = 1,
         TexCoord2 = 2,
         TexCoord3 = 4
