@@ -118,7 +118,7 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        private readonly ContactPoint2D[] _Contacts;
+        private readonly ContactPoint2D[] _Contacts = new ContactPoint2D[0];
 
         public Transform transform { get; }
 
