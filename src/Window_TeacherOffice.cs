@@ -50,7 +50,7 @@ public class Window_TeacherOffice : WindowBase
         int order = 1;
         foreach (var button in new[] { _TeacherList, _Collection, _Help })
         {
-            var point = button.gameObject.AddComponent<ClickGuidePoint>();
+            var point = MakePart(button.name + "Guide", transform).AddComponent<ClickGuidePoint>();
             point._guideGroupID = GuideGroupID.TeacherOffice;
             point._order = order++;
             point._ClickTarget = button;

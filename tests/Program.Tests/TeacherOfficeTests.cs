@@ -61,6 +61,8 @@ public class TeacherOfficeTests
         }
         TestWorld.Frames(12);
         Assert.True(Shown("Pop_RateUs"));
+        Assert.All(new[] { office._TeacherList, office._Collection, office._Help }, button =>
+            Assert.True(button.gameObject.activeSelf && button.transform.parent == office.transform));
     }
 
     [Fact]
