@@ -25,15 +25,12 @@ public class UIRoot : MonoSingleton<UIRoot>
         _HandTip = (RectTransform)MakeChild("HandTip").transform;
         _Transition = MakeChild("Transition").AddComponent<Image>();
         // The guide mask stays active: GuideManager.Init finds it with FindObjectOfType.
-        var guideMask = new GameObject("GuideMask", typeof(RectTransform));
-        guideMask.transform.SetParent(transform);
-        guideMask.AddComponent<GuideSystem.GuideMask>();
+        WindowBase.MakePart("GuideMask", transform).AddComponent<GuideSystem.GuideMask>();
     }
 
     private GameObject MakeChild(string name)
     {
-        var obj = new GameObject(name, typeof(RectTransform));
-        obj.transform.SetParent(transform);
+        var obj = WindowBase.MakePart(name, transform);
         obj.SetActive(false);
         return obj;
     }

@@ -15,9 +15,7 @@ public class WindowBase : MonoBehaviour
         WindowBase window;
         if (!windows.TryGetValue(key, out window) || window == null)
         {
-            var obj = new GameObject(key.ToString(), typeof(RectTransform));
-            obj.transform.SetParent(parent);
-            window = obj.AddComponent<T>();
+            window = MakePart(key.ToString(), parent).AddComponent<T>();
             windows[key] = window;
         }
         return (T)window;
@@ -26,7 +24,7 @@ public class WindowBase : MonoBehaviour
     /// <summary>
     /// Makes a part of the window: a UI object of the name under the parent.
     /// </summary>
-    protected static GameObject MakePart(string name, Transform parent)
+    public static GameObject MakePart(string name, Transform parent)
     {
         var obj = new GameObject(name, typeof(RectTransform));
         obj.transform.SetParent(parent);
