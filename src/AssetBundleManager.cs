@@ -74,8 +74,9 @@ public class AssetBundleManager : MonoSingleton<AssetBundleManager>
         _localAB_Path = AssetBundleCommon.LOCAL;
         _streamingAB_Path = Path.Combine(Application.streamingAssetsPath, AssetBundlesFodlerName);
         // Streaming bundles sit under AssetBundles/<platform>, for example
-        // AssetBundles/Android/<bundle> on Android.
-        _streamingAB_Path = Path.Combine(_streamingAB_Path, AssetBundleCommon.GetPlatformName());
+        // AssetBundles/Android/<bundle> on Android; on a platform not listed, such as the editor,
+        // directly under AssetBundles.
+        _streamingAB_Path = Path.Combine(_streamingAB_Path, AssetBundleCommon.GetPlatformName() ?? string.Empty);
     }
     /// <summary>
     /// 检测是否存在

@@ -135,7 +135,7 @@ public class DebugTools
         int angle;
         for (angle = 0; angle <= 360; angle += 30)
         {
-            nextPoint = point + new Vector2(Mathf.Cos(angle), Mathf.Sin(angle)) * radius;
+            nextPoint = point + new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * radius;
 
             // 13 samples give 12 segments; the first sample only seeds lastPoint.
             if (angle > 0)

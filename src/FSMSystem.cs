@@ -126,12 +126,12 @@ public class FSMSystem
             return false;
         }
 
-        // Update the currentStateID and currentState		
-        currentStateID = id;
+        // Update the currentStateID and currentState once the target is in the list
         foreach (FSMState state in states)
         {
-            if (state.ID == currentStateID)
+            if (state.ID == id)
             {
+                currentStateID = id;
                 // Do the post processing of the state before setting the new one
                 currentState.DoBeforeLeaving();
 

@@ -72,8 +72,8 @@ public class GL_Helper
 
         if (pointMode == PointMode.ScreenPoint)
         {
-            // Converts in place, so the caller's list is left holding 0..1 values; passing the
-            // same list twice divides twice.
+            // Converts a copy, so the caller's list keeps its screen points.
+            points = new List<Vector2>(points);
             for (int i = 0; i < points.Count; i++)
             {
                 points[i] = ScreenToGLPoint(points[i]);
@@ -108,6 +108,7 @@ public class GL_Helper
 
         if (pointMode == PointMode.ScreenPoint)
         {
+            points = new List<Vector2>(points);
             for (int i = 0; i < points.Count; i++)
             {
                 points[i] = ScreenToGLPoint(points[i]);

@@ -20,6 +20,7 @@ public class GameStatistics {
         AddListener();
 
         InitTalkingData();
+        InitGaIOS();
         InitGDT();
 
         // 游戏存档加载完后 先初始化统计
@@ -544,7 +545,7 @@ public class GameStatistics {
     void OnUseKeyForHint(OnUseKeyForHintArgs args) {
         // The value joins level and order with an underscore, for example "1005_3".
         GA_Helper.Send_GAEvent("GA_1029_EventID", new List<GA_Helper.GA_Struct>(){ 
-            new GA_Helper.GA_Struct("GA_1028_EventKey", (args.LevelID + "_" + args.Order))
+            new GA_Helper.GA_Struct("GA_1029_EventKey", (args.LevelID + "_" + args.Order))
         });
     }
 }

@@ -143,7 +143,7 @@ namespace TheLevelEditor
                 RectTransform rt = item.GetComponent<RectTransform>();
                 var dirNor = dir * new Vector2(10, 10) * dirAccess;
 
-                rt.sizeDelta = new Vector2(rt.sizeDelta.x, rt.sizeDelta.y) + dirNor;
+                rt.sizeDelta = Vector2.Max(new Vector2(rt.sizeDelta.x, rt.sizeDelta.y) + dirNor, Vector2.zero);
 
                 item.transform.localScale = Vector3.Max(item.transform.localScale, Vector3.one * 0.1f);
             }

@@ -55,6 +55,8 @@ public class StatisticsTests
         Assert.Contains("OnCompleted 1002", complete);
         Assert.DoesNotContain("SetLevel", complete);
         Assert.DoesNotContain("updateLevelEventWithLevel", complete);
+
+        Assert.Contains("GA_1029_EventID {GA_1029_EventKey=1004_3}", Send(GameEventType.OnUseKeyForHint, new OnUseKeyForHintArgs { LevelID = 1004, Order = 3 }));
     }
 
     [Fact]

@@ -151,15 +151,18 @@ public class UiComponentTests
         TestWorld.Reset();
         var points = new List<Vector2> { new Vector2(540, 960), new Vector2(1080, 1920) };
         GL_Helper.DrawLines(points, Color.red);
+        // The caller's screen points are left as they are, so drawing them again gives the same GL points.
+        GL_Helper.DrawPolygon(points, Color.blue, Color.green);
         var square = new List<Vector2> { new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 1), new Vector2(0, 1) };
         GL_Helper.DrawPolygon(square, Color.blue, Color.green, GL_Helper.PointMode.GLPoint);
 
         var batches = GL.Batches;
-        Assert.Equal(new[] { GL.LINES, GL.TRIANGLES, GL.LINES }, batches.ConvertAll(b => b.mode));
+        Assert.Equal(new[] { GL.LINES, GL.TRIANGLES, GL.LINES, GL.TRIANGLES, GL.LINES }, batches.ConvertAll(b => b.mode));
         Assert.Equal(new List<Vector3> { new Vector3(0.5f, 0.5f, 0), new Vector3(1, 1, 0) }, batches[0].vertices);
         Assert.Equal(Color.red, batches[0].colors[1]);
-        Assert.Equal(new[] { 0, 1, 2, 0, 2, 3 }, batches[1].vertices.ConvertAll(v => square.IndexOf(v)));
-        Assert.Equal(new[] { 0, 1, 1, 2, 2, 3, 3, 0 }, batches[2].vertices.ConvertAll(v => square.IndexOf(v)));
-        Assert.Equal(Color.green, batches[2].colors[0]);
+        Assert.Equal(batches[0].vertices, batches[2].vertices.GetRange(0, 2));
+        Assert.Equal(new[] { 0, 1, 2, 0, 2, 3 }, batches[3].vertices.ConvertAll(v => square.IndexOf(v)));
+        Assert.Equal(new[] { 0, 1, 1, 2, 2, 3, 3, 0 }, batches[4].vertices.ConvertAll(v => square.IndexOf(v)));
+        Assert.Equal(Color.green, batches[4].colors[0]);
     }
 }
