@@ -144,7 +144,7 @@ namespace EVVANOR
         /// </summary>
         public (bool, string) IsRewardAdOk(ADTYPE adtype = ADTYPE.A_Auto)
         {
-            string type = "";
+            string readyNames = "";
             bool flag = false;
             if (ADTYPE.A_TTAd == adtype)
             {
@@ -186,35 +186,35 @@ namespace EVVANOR
                 if (TTAdsMgr.IsRewardAdLoadReady())
                 {
                     flag = true;
-                    type += "TTAd";
+                    readyNames += "TTAd";
                 }
                 if (UnityAdMgr.IsRewardAdLoadReady())
                 {
                     flag = true;
-                    type += ",UnityAd";
+                    readyNames += ",UnityAd";
                 }
                 if (VungleAdMgr.IsRewardAdOk())
                 {
                     flag = true;
-                    type += ",VungleAd";
+                    readyNames += ",VungleAd";
                 }
                 if (AdmobAdMgr.IsRewardAdLoadReady())
                 {
                     flag = true;
-                    type += ",AdmobAd";
+                    readyNames += ",AdmobAd";
                 }
                 if (GDTAdsMgr.IsRewardAdLoadReady())
                 {
                     flag = true;
-                    type += ",GDTAd";
+                    readyNames += ",GDTAd";
                 }
                 if (TanvADManager.IsRewardAdOk())
                 {
                     flag = true;
-                    type += ",TanvAD";
+                    readyNames += ",TanvAD";
                 }
             }
-            return (flag, type);
+            return (flag, readyNames);
         }
     /// <summary>
     /// A_Auto, A_Config and any unnamed type return false here, unlike in IsRewardAdOk. So the scan
@@ -222,7 +222,6 @@ namespace EVVANOR
     /// </summary>
     private bool IsRewardAdOk2(ADTYPE adtype = ADTYPE.A_Auto)
     {
-      bool flag = false;
       if (ADTYPE.A_TTAd == adtype)
       {
         if (TTAdsMgr.IsRewardAdLoadReady())
@@ -258,7 +257,7 @@ namespace EVVANOR
           return true;
         }
       }
-      return flag;
+      return false;
     }
     /// <summary>
     /// Simplified Chinese tries TTAd, GDT, Admob; other languages try Admob, GDT, TTAd. Nothing is
@@ -827,7 +826,7 @@ namespace EVVANOR
     /// any other type, which covers VungleAd. Example: excluding Admob with TTAd, GDT and UnityAd
     /// ready gives 30 + 30 + 10 = 70 in total.
     /// </summary>
-    private int GetAdLoacWeight(ADTYPE adtype)
+    private int GetAdLoadWeight(ADTYPE adtype)
     {
       if (ADTYPE.A_TTAd == adtype)
       {
@@ -850,7 +849,7 @@ namespace EVVANOR
     /// <summary>
     /// Draws a replacement among networks with a loaded reward ad, leaving out adtype. Only the
     /// five networks IsRewardAdOk2 knows can qualify, so TanvAD is never a replacement. Weights
-    /// come from GetAdLoacWeight, not from the configured lists.
+    /// come from GetAdLoadWeight, not from the configured lists.
     /// </summary>
     private ADTYPE GetRewardOkExclude(ADTYPE adtype)
     {
@@ -859,22 +858,22 @@ namespace EVVANOR
       string[] names = Enum.GetNames(typeof(ADTYPE));
       for (int i = 0; i < names.Length; i++)
       {
-        ADTYPE tempe = (ADTYPE)Enum.Parse(typeof(ADTYPE), names[i]);
-        if (IsRewardAdOk2(tempe))
+        ADTYPE candidate = (ADTYPE)Enum.Parse(typeof(ADTYPE), names[i]);
+        if (IsRewardAdOk2(candidate))
         {
-          if (adtype != tempe)
+          if (adtype != candidate)
           {
             // item is the index in Enum.GetNames order, not a position in data.
-            data.Add(new ItemRandomObject { item = i, Weight = GetAdLoacWeight(tempe), name = tempe.ToString(), adtype = tempe });
+            data.Add(new ItemRandomObject { item = i, Weight = GetAdLoadWeight(candidate), name = candidate.ToString(), adtype = candidate });
           }
         }
       }
       if (data.Count > 0)
       {
-        var temp = AdRandomCtr.GetItemRandom3(data);
-        if (temp != null)
+        var picked = AdRandomCtr.GetItemRandom3(data);
+        if (picked != null)
         {
-          result = temp.adtype;
+          result = picked.adtype;
         }
       }
       return result;
@@ -894,9 +893,9 @@ namespace EVVANOR
         ItemRandomObjects = AdRandomCtr.other;
       }
       // oneAdPlayMaxCount is how many picks in a row one network may still get. With
-      // oneAdPlayMaxCount = 2, one = 3. The first and second picks of the same network play it.
-      // The third pick is sent to another ready network.
-      int one = AdRandomCtr.oneAdPlayMaxCount + 1;
+      // oneAdPlayMaxCount = 2, redirectAtCount = 3. The first and second picks of the same network
+      // play it. The third pick is sent to another ready network.
+      int redirectAtCount = AdRandomCtr.oneAdPlayMaxCount + 1;
       string log = "";
       var data = new List<ItemRandomObject>();
       // Only entries whose network has a reward ad loaded go into the draw, and they keep the list
@@ -912,49 +911,49 @@ namespace EVVANOR
       // back to the language-based chain.
       if (data.Count > 0)
       {
-        var temp = AdRandomCtr.GetItemRandom3(data);
+        var picked = AdRandomCtr.GetItemRandom3(data);
                 #region 释放视频限制
-                log += "随机命中:" + temp.adtype.ToString();
+                log += "随机命中:" + picked.adtype.ToString();
         // lookCount is shared with ShowInterstitialAdConfig, so a streak here carries over between
         // reward and interstitial picks of the same network. It counts the random pick, not the
         // network finally shown. After a redirect the type resets to A_Auto, so the next pick
         // starts again at 1.
-        if (lookCount.type == temp.adtype)
+        if (lookCount.type == picked.adtype)
         {
           lookCount.count += 1;
         }
         else
         {
-          lookCount.type = temp.adtype;
+          lookCount.type = picked.adtype;
           lookCount.count = 1;
         }
         log += "  观看广告类型:" + lookCount.type.ToString() + " 播放次数: " + lookCount.count;
         if (data.Count == 1)
         {
-          if (lookCount.count >= one)
+          if (lookCount.count >= redirectAtCount)
           {
             // GetRewardOkExclude returns A_Auto when no other named network is ready. ShowRewardAd
             // then walks its fixed priority chain, which can land on the same network again.
-            adtype = GetRewardOkExclude(temp.adtype);
+            adtype = GetRewardOkExclude(picked.adtype);
             lookCount.count = 0;
             lookCount.type = ADTYPE.A_Auto;
           }
           else
           {
-            adtype = temp.adtype;
+            adtype = picked.adtype;
           }
         }
         else
         {
-          if (lookCount.count >= one)
+          if (lookCount.count >= redirectAtCount)
           {
-            adtype = GetRewardOkExclude(temp.adtype);
+            adtype = GetRewardOkExclude(picked.adtype);
             lookCount.count = 0;
             lookCount.type = ADTYPE.A_Auto;
           }
           else
           {
-            adtype = temp.adtype;
+            adtype = picked.adtype;
           }
         }
                 #endregion
@@ -970,7 +969,6 @@ namespace EVVANOR
     /// </summary>
     private bool IsInterstitialAdOk2(ADTYPE adtype = ADTYPE.A_Auto)
     {
-      bool flag = false;
       if (ADTYPE.A_TTAd == adtype)
       {
         if (TTAdsMgr.IsInterstitialLoadReady())
@@ -1006,7 +1004,7 @@ namespace EVVANOR
           return true;
         }
       }
-      return flag;
+      return false;
     }
     /// <summary>
     /// Interstitial counterpart of GetRewardOkExclude. It returns A_Auto when no other named
@@ -1019,21 +1017,21 @@ namespace EVVANOR
       string[] names = Enum.GetNames(typeof(ADTYPE));
       for (int i = 0; i < names.Length; i++)
       {
-        ADTYPE tempe = (ADTYPE)Enum.Parse(typeof(ADTYPE), names[i]);
-        if (IsInterstitialAdOk2(tempe))
+        ADTYPE candidate = (ADTYPE)Enum.Parse(typeof(ADTYPE), names[i]);
+        if (IsInterstitialAdOk2(candidate))
         {
-          if (adtype != tempe)
+          if (adtype != candidate)
           {
-            data.Add(new ItemRandomObject { item = i, Weight = GetAdLoacWeight(tempe), name = tempe.ToString(), adtype = tempe });
+            data.Add(new ItemRandomObject { item = i, Weight = GetAdLoadWeight(candidate), name = candidate.ToString(), adtype = candidate });
           }
         }
       }
       if (data.Count > 0)
       {
-        var temp = AdRandomCtr.GetItemRandom3(data);
-        if (temp != null)
+        var picked = AdRandomCtr.GetItemRandom3(data);
+        if (picked != null)
         {
-          result = temp.adtype;
+          result = picked.adtype;
         }
       }
       return result;
@@ -1054,7 +1052,7 @@ namespace EVVANOR
         ItemRandomObjects = AdRandomCtr.otherInterstitialAd;
       }
       // Same streak rule as the reward path, with its own limit but the same lookCount.
-      int one = AdRandomCtr.oneAdPlayMaxCountInterstitialAd + 1;
+      int redirectAtCount = AdRandomCtr.oneAdPlayMaxCountInterstitialAd + 1;
       string log = "";
       var data = new List<ItemRandomObject>();
       for (int i = 0; i < ItemRandomObjects.Count; i++)
@@ -1066,44 +1064,44 @@ namespace EVVANOR
       }
       if (data.Count > 0)
       {
-        var temp = AdRandomCtr.GetItemRandom3(data);
+        var picked = AdRandomCtr.GetItemRandom3(data);
         #region 插页广告次数限制
-        log += "随机命中:" + temp.adtype.ToString();
-        if (lookCount.type == temp.adtype)
+        log += "随机命中:" + picked.adtype.ToString();
+        if (lookCount.type == picked.adtype)
         {
           lookCount.count += 1;
         }
         else
         {
-          lookCount.type = temp.adtype;
+          lookCount.type = picked.adtype;
           lookCount.count = 1;
         }
         log += "  插页广告类型:" + lookCount.type.ToString() + " 播放次数: " + lookCount.count;
         if (data.Count == 1)
         {
           
-          if (lookCount.count >= one)
+          if (lookCount.count >= redirectAtCount)
           {
-            adtype = GetInterstitialOkExclude(temp.adtype);
+            adtype = GetInterstitialOkExclude(picked.adtype);
             lookCount.count = 0;
             lookCount.type = ADTYPE.A_Auto;
           }
           else
           {
-            adtype = temp.adtype;
+            adtype = picked.adtype;
           }
         }
         else
         {
-          if (lookCount.count >= one)
+          if (lookCount.count >= redirectAtCount)
           {
-            adtype = GetInterstitialOkExclude(temp.adtype);
+            adtype = GetInterstitialOkExclude(picked.adtype);
             lookCount.count = 0;
             lookCount.type = ADTYPE.A_Auto;
           }
           else
           {
-            adtype = temp.adtype;
+            adtype = picked.adtype;
           }
         }
         #endregion
