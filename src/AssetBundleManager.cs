@@ -33,7 +33,7 @@ public class AssetBundleManager : MonoSingleton<AssetBundleManager>
     {
         // Finished keys are collected first and removed after the loop, because removing entries
         // while enumerating the dictionary throws.
-        List<string> keys_temp = new List<string>();
+        List<string> finishedKeys = new List<string>();
         foreach (var item in m_AssetBundleRequests)
         {
             if (item.Value.isDone)
@@ -44,14 +44,14 @@ public class AssetBundleManager : MonoSingleton<AssetBundleManager>
                 {
                     // LoadAssetBundleAsync never queues a name that is already loaded or pending,
                     // which keeps this Add from meeting a duplicate key.
-                    m_LoadedAssetBundles.Add(item.Key.ToString(), new LoadedAssetBundle(item.Value.assetBundle));
+                    m_LoadedAssetBundles.Add(item.Key, new LoadedAssetBundle(item.Value.assetBundle));
                 }
-                keys_temp.Add(item.Key.ToString());
+                finishedKeys.Add(item.Key);
             }
         }
-        for (int i = 0; i < keys_temp.Count; i++)
+        for (int i = 0; i < finishedKeys.Count; i++)
         {
-            m_AssetBundleRequests.Remove(keys_temp[i]);
+            m_AssetBundleRequests.Remove(finishedKeys[i]);
         }
     }
 
@@ -131,9 +131,7 @@ public class AssetBundleManager : MonoSingleton<AssetBundleManager>
         {
             localPath = Path.Combine(_streamingAB_Path, assetBundleName);
         }
-        {
-            assetBundleCreateRequest = AssetBundle.LoadFromFileAsync(localPath);//WebGL暂时不能使用
-        }
+        assetBundleCreateRequest = AssetBundle.LoadFromFileAsync(localPath);//WebGL暂时不能使用
         m_AssetBundleRequests.Add(assetBundleName, assetBundleCreateRequest);
         return assetBundleCreateRequest;
     }
@@ -171,7 +169,7 @@ public class AssetBundleManager : MonoSingleton<AssetBundleManager>
         }
         // A missing bundle logs and returns null. A loaded bundle that lacks the asset returns
         // null from LoadAsset without a log.
-        Debug.Log("There is no asset with name \"" + AssetName + "\" in loadedAssetBundle " + AssetBundleName.ToString());
+        Debug.Log("There is no asset with name \"" + AssetName + "\" in loadedAssetBundle " + AssetBundleName);
         return null;
     }
 

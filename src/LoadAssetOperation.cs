@@ -31,9 +31,9 @@ public class LoadAssetOperation : LoadAssetOperationBase
     }
 
     /// <summary>
-    /// The callback runs on every IsDown call after the request is done, not just once.
+    /// The callback runs on every IsDone call after the request is done, not just once.
     /// </summary>
-    public override bool IsDown()
+    public override bool IsDone()
     {
         if(this.m_Request.isDone)
         {

@@ -4,11 +4,11 @@ using UnityEngine;
 
 /// <summary>
 /// Lets a load be yielded from a coroutine, which keeps waiting while MoveNext is true, that is,
-/// until IsDown reports done.
+/// until IsDone reports done.
 /// </summary>
 public abstract class LoadOperationBase : IEnumerator
 {
-    public abstract bool IsDown();
+    public abstract bool IsDone();
 
     public abstract float GetPrograss();
 
@@ -18,7 +18,7 @@ public abstract class LoadOperationBase : IEnumerator
     }
     public virtual bool MoveNext()
     {
-        return !IsDown();
+        return !IsDone();
     }
 
     public virtual void Reset()
