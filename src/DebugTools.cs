@@ -69,8 +69,7 @@ public class DebugTools
     [Conditional("UNITY_EDITOR")]
     public static void LogWithClass<T>(object info)
     {
-        string tag = string.Format("[<Color=#AA7755>{0}</Color>] {1}", typeof(T).Name, info);
-        Log(tag);
+        Log(string.Format("[<Color=#AA7755>{0}</Color>] {1}", typeof(T).Name, info));
     }
 
     [Conditional("Verbose")]
@@ -100,8 +99,7 @@ public class DebugTools
     [Conditional("UNITY_EDITOR")]
     public static void LogWithError(object info, Color _color)
     {
-        string tag = string.Format("<Color=#{0}>{1}</Color>", ColorUtility.ToHtmlStringRGB(_color), info);
-        LogError(tag);
+        LogError(string.Format("<Color=#{0}>{1}</Color>", ColorUtility.ToHtmlStringRGB(_color), info));
     }
 
     /// <summary>

@@ -58,11 +58,11 @@ public class DisplayChildSwitchTool : MonoBehaviour
             {
                 continue;
             }
-            var curShowNode = transform.GetChild(minIndex).gameObject;
+            var child = transform.GetChild(minIndex).gameObject;
             var willShow = minIndex == _currentDisplayNodeIndex;
-            if (curShowNode.activeSelf != willShow)
+            if (child.activeSelf != willShow)
             {
-                curShowNode.SetActive(willShow);
+                child.SetActive(willShow);
             }
         }
     }

@@ -41,10 +41,10 @@ public class MouseEffect
         _isMouseDown = true;
 
         //清空拖尾
-        TrailRenderer trailRenders = effectNode.GetComponentInChildren<TrailRenderer>();
-        if (trailRenders)
+        TrailRenderer trailRenderer = effectNode.GetComponentInChildren<TrailRenderer>();
+        if (trailRenderer)
         {
-            trailRenders.Clear();
+            trailRenderer.Clear();
         }
 
         // Checks the press point at once. With needPoint 0 the effect shows on the press itself.

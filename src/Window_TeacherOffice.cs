@@ -191,25 +191,25 @@ public class Window_TeacherOffice : WindowBase
 
     void UpdateItemCollectionProgress()
     {
-        int totalCout = 0;
-        int getCount = 0;
+        int totalCount = 0;
+        int fullCount = 0;
         foreach (var item in Singleton<CollectableItemsCtrl>.Instance._PopList)
         {
-            totalCout++;
+            totalCount++;
             if (Singleton<CollectableItemsCtrl>.Instance.IsFullCollection(item.ID))
             {
-                getCount++;
+                fullCount++;
             }
         }
         // An empty list gives an uncoloured "0/0", since 0 >= 0. Example: 3 of 5 full gives
         // "<Color=red>3</Color>/5".
-        if (getCount >= totalCout)
+        if (fullCount >= totalCount)
         {
-            _ItemsCollectionProgress.text = string.Format("{0}/{1}", getCount, totalCout);
+            _ItemsCollectionProgress.text = string.Format("{0}/{1}", fullCount, totalCount);
         }
         else
         {
-            _ItemsCollectionProgress.text = string.Format("<Color=red>{0}</Color>/{1}", getCount, totalCout);
+            _ItemsCollectionProgress.text = string.Format("<Color=red>{0}</Color>/{1}", fullCount, totalCount);
 
         }
 

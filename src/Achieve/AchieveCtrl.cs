@@ -44,31 +44,31 @@ namespace Achieve
         /// </summary>
         private void InitAchieves()
         {
-            AchieveConfig _currentConfig = null;
+            AchieveConfig config = null;
             foreach (var item in _AchieveConfigs._Dic)
             {
-                _currentConfig = item.Value;
-                switch (_currentConfig._ConditionType)
+                config = item.Value;
+                switch (config._ConditionType)
                 {
                     case ConditionType.StudentCollection:
-                        _Achieves[_currentConfig.ID] = new Achieve_StudentCollection();
+                        _Achieves[config.ID] = new Achieve_StudentCollection();
                         break;
                     case ConditionType.FirstXXXScore:
-                        _Achieves[_currentConfig.ID] = new Achieve_FirstXXXScore();
+                        _Achieves[config.ID] = new Achieve_FirstXXXScore();
                         break;
                     case ConditionType.AllBestScore:
-                        _Achieves[_currentConfig.ID] = new Achieve_AllBestScore();
+                        _Achieves[config.ID] = new Achieve_AllBestScore();
                         break;
                     case ConditionType.ExStudentCollection:
-                        _Achieves[_currentConfig.ID] = new Achieve_ExStudentCollection();
+                        _Achieves[config.ID] = new Achieve_ExStudentCollection();
                         break;
                     default:
-                        _Achieves[_currentConfig.ID] = null;
-                        Debug.LogWarning("成就解析失败,ID = " + _currentConfig.ID + " , Condition = " + _currentConfig.ConditionType);
+                        _Achieves[config.ID] = null;
+                        Debug.LogWarning("成就解析失败,ID = " + config.ID + " , Condition = " + config.ConditionType);
                         break;
                 }
                 // This is skipped for the null entries stored by the default branch.
-                _Achieves[_currentConfig.ID]?.SetAchieveID(_currentConfig.ID);
+                _Achieves[config.ID]?.SetAchieveID(config.ID);
             }
         }
 
@@ -120,14 +120,12 @@ namespace Achieve
             var bonus = config.BonusHP;
             if (!string.IsNullOrEmpty(bonus) && bonus != "0")
             {
-                var val = System.Int32.Parse(bonus);
-                Singleton<PlayerDataCtrl>.Instance.AppendHp(val, false);
+                Singleton<PlayerDataCtrl>.Instance.AppendHp(System.Int32.Parse(bonus), false);
             }
             bonus = config.BonusStar;
             if (!string.IsNullOrEmpty(bonus) && bonus != "0")
             {
-                var val = System.Int32.Parse(bonus);
-                Singleton<PlayerDataCtrl>.Instance.AppendStarPoint(val, false);
+                Singleton<PlayerDataCtrl>.Instance.AppendStarPoint(System.Int32.Parse(bonus), false);
             }
             bonus = config.BonusLearnPoint;
             if (!string.IsNullOrEmpty(bonus) && bonus != "0")

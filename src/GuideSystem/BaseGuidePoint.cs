@@ -106,7 +106,7 @@ namespace GuideSystem
                     canvas.overrideSorting = true;
                     // The sorting order is the mask layer plus the number of nodes already
                     // highlighted: a layer of 100 with two nodes highlighted gives 102.
-                    canvas.sortingOrder = MonoSingleton<GuideManager>.Instance._mask._HightLightOrderLayer + currentOrder++;
+                    canvas.sortingOrder = MonoSingleton<GuideManager>.Instance._mask._HightLightOrderLayer + currentOrder;
                 }
             }
             //如果是可交互的高亮节点，给该节点添加Raycaster用于检测交互事件

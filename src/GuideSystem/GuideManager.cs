@@ -245,12 +245,12 @@ namespace GuideSystem
         {
             if (this.currentGuideID == GuideGroupID.Null && _GuideLoop != null && _GuideLoop.Count > 0)
             {
-                var _requst = _GuideLoop.Dequeue();
-                if (_requst != null)
+                var request = _GuideLoop.Dequeue();
+                if (request != null)
                 {
-                    this.onExitGuide = _requst._OnExitGuide;
-                    this.currentMinOrder = _requst._MinOrder;
-                    _StartGuide(_requst._GuideID);
+                    this.onExitGuide = request._OnExitGuide;
+                    this.currentMinOrder = request._MinOrder;
+                    _StartGuide(request._GuideID);
                 }
             }
         }

@@ -53,20 +53,20 @@ namespace GuideSystem
 
 		public bool ShowHandTipClick(ClickHandTipInfo info)
 		{
-			Transform _ClickTarget = info._ClickTarget;
-			if (null == _ClickTarget)
+			Transform clickTarget = info._ClickTarget;
+			if (null == clickTarget)
 			{
 				var target = GameObject.Find(info._ClickTargetName);
 				if (null != target)
 				{
-					_ClickTarget = target.transform;
+					clickTarget = target.transform;
 				}
 			}
-			if (null == _ClickTarget)
+			if (null == clickTarget)
 			{
 				return false;
 			}
-			UIRoot.Instance.ShowHandTipClick(_ClickTarget.position, info._Duration);
+			UIRoot.Instance.ShowHandTipClick(clickTarget.position, info._Duration);
 			_Excuting = info;
 			DelayHideExcutingTips(info._Duration);
 			return true;

@@ -116,15 +116,15 @@ namespace TheLevelEditor
             var item = _SelectedItem;
             // Each frame with scroll input changes the size by 10 per axis: up grows, down
             // shrinks. Holding X keeps the width and holding Z keeps the height.
-            var Scroll = Input.mouseScrollDelta;
+            var scroll = Input.mouseScrollDelta;
             float dir = 0;
             Vector2 dirAccess = Vector2.one;
 
-            if (Scroll.y > 0)
+            if (scroll.y > 0)
             {
                 dir = 1;
             }
-            if (Scroll.y < 0)
+            if (scroll.y < 0)
             {
                 dir = -1;
             }
@@ -143,7 +143,7 @@ namespace TheLevelEditor
                 RectTransform rt = item.GetComponent<RectTransform>();
                 var dirNor = dir * new Vector2(10, 10) * dirAccess;
 
-                rt.sizeDelta = Vector2.Max(new Vector2(rt.sizeDelta.x, rt.sizeDelta.y) + dirNor, Vector2.zero);
+                rt.sizeDelta = Vector2.Max(rt.sizeDelta + dirNor, Vector2.zero);
 
                 item.transform.localScale = Vector3.Max(item.transform.localScale, Vector3.one * 0.1f);
             }
