@@ -50,8 +50,7 @@ public class BugReporterManager
             Description = description
         });
 
-        var temp = JsonUtility.ToJson(list);
-        FileManager.WriteFile(path, temp);
+        FileManager.WriteFile(path, JsonUtility.ToJson(list));
     }
 
     private static void Copy(string root)
@@ -62,9 +61,9 @@ public class BugReporterManager
         {
             Directory.CreateDirectory(path);
         }
-        DirectoryInfo dir1 = new DirectoryInfo(Application.persistentDataPath + "/Local");
+        DirectoryInfo localDir = new DirectoryInfo(Application.persistentDataPath + "/Local");
         // Only top-level files are copied; subfolders of Local are left out.
-        FileInfo[] files = dir1.GetFiles();
+        FileInfo[] files = localDir.GetFiles();
         foreach (FileInfo file in files)
         {
             lock (file)

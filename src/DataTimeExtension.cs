@@ -32,10 +32,10 @@ public static class DateTimeExtension {
     /// <returns>换算后时间戳值</returns>
     public static long ToTimestamp(this DateTime dt, bool millisecond = false) {
         // Divisor in ticks: 10,000 per millisecond, 10,000,000 per second.
-        long add = millisecond ? TimeSpan.TicksPerMillisecond : TimeSpan.TicksPerSecond;
+        long ticksPerUnit = millisecond ? TimeSpan.TicksPerMillisecond : TimeSpan.TicksPerSecond;
         // Unspecified-kind values are treated as local before conversion. Example: 1970-01-01
         // 00:00:10 UTC gives 10, or 10000 in milliseconds. Integer division truncates toward zero.
-        return (dt.ToUniversalTime().Ticks - DataTimeExtensionConst.TiksUtc1970) / add;
+        return (dt.ToUniversalTime().Ticks - DataTimeExtensionConst.TiksUtc1970) / ticksPerUnit;
     }
 
     /// <summary>
@@ -47,10 +47,10 @@ public static class DateTimeExtension {
     /// <returns>换算后时间</returns>
     public static DateTime? ToDateTime(this long timestamp, bool localTime = false, bool millisecond = false) {
         try {
-            long add = millisecond ? TimeSpan.TicksPerMillisecond : TimeSpan.TicksPerSecond;
+            long ticksPerUnit = millisecond ? TimeSpan.TicksPerMillisecond : TimeSpan.TicksPerSecond;
             // Ticks outside the DateTime range throw, and the catch turns that into a logged error
             // and null.
-            DateTime dt = new DateTime(DataTimeExtensionConst.TiksUtc1970 + timestamp * add, DateTimeKind.Utc);
+            DateTime dt = new DateTime(DataTimeExtensionConst.TiksUtc1970 + timestamp * ticksPerUnit, DateTimeKind.Utc);
             // Without localTime the result stays in UTC.
             if (localTime) {
                 dt = dt.ToLocalTime();

@@ -86,17 +86,17 @@ public static class ExtendMethod
             return defaultValue;
         }
         //先把.后面都删掉
-        string newInt = intStr;
+        string integerPart = intStr;
         // Truncates rather than rounds: "12.9" gives 12, "-3.7" gives -3, and ".5" leaves an empty
         // string that falls back to defaultValue.
-        var _find_index = intStr.IndexOf('.');
-        if (_find_index != -1)
+        var dotIndex = intStr.IndexOf('.');
+        if (dotIndex != -1)
         {
-            newInt = intStr.Substring(0, _find_index);
+            integerPart = intStr.Substring(0, dotIndex);
         }
 
         int intValue = 0;
-        if (!int.TryParse(newInt, out intValue))
+        if (!int.TryParse(integerPart, out intValue))
         {
             intValue = defaultValue;
         }
@@ -313,9 +313,8 @@ public static class ExtendMethod
         // The result is relative to the canvas centre, matching the anchoredPosition of a
         // centre-anchored child. Example: viewport (0.75, 0.5) on a 1920x1080 canvas gives (480,
         // 0).
-        Vector2 world_object_screen_position = new Vector2((viewportPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
+        return new Vector2((viewportPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
                                                 (viewportPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
-        return world_object_screen_position;
     }
     #endregion
 }

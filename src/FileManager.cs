@@ -59,10 +59,10 @@ public class FileManager
     /// <returns></returns>
     public static string ReadFile(string FileName)
     {
-        var fileName = Application.persistentDataPath + "//" + FileName;
+        var fullPath = Application.persistentDataPath + "//" + FileName;
         // A missing file and a read error both return an empty string, the same result as an empty
         // file.
-        if (!File.Exists(fileName))
+        if (!File.Exists(fullPath))
         {
             return string.Empty;
         }
@@ -70,7 +70,7 @@ public class FileManager
         string readText = string.Empty;
         try
         {
-            using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read))
+            using (FileStream fs = File.Open(fullPath, FileMode.Open, FileAccess.Read))
             {
                 using (StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8))
                 {
@@ -93,17 +93,17 @@ public class FileManager
     /// <param name="FileName"></param>
     public static void DeleteFile(string FileName)
     {
-        var fileName = Application.persistentDataPath + "/" + FileName;
+        var fullPath = Application.persistentDataPath + "/" + FileName;
 
         // A missing file is ignored, and delete errors are logged, not thrown.
-        if (!File.Exists(fileName))
+        if (!File.Exists(fullPath))
         {
             return;
         }
 
         try
         {
-            File.Delete(fileName);
+            File.Delete(fullPath);
         }
         catch (System.Exception e)
         {

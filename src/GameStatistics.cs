@@ -158,7 +158,7 @@ public class GameStatistics {
         var riddleLevelState = Singleton<RiddleCtrl>.Instance._CurrentRiddleData._RiddleLevelState;
         // This handler is what advances the saved PlayProgress in place. OnRiddleStepFail reports
         // the value it leaves behind.
-        var levelProgress = ++riddleLevelState.PlayProgress;
+        ++riddleLevelState.PlayProgress;
 
         // Persisted immediately so the advanced step survives a restart.
         Singleton<LocalDataCtrl>.Instance.SavePlayState();

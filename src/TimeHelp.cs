@@ -299,9 +299,9 @@ public class TimeHelp
     /// <returns></returns>
     public static DateTime GetDateTimeFrom1970Ticks_Local(long curSeconds)
     {
-        DateTime result_Local = Get_UTC_1970(DateTimeKind.Utc);
-        result_Local = result_Local.AddSeconds(curSeconds);
-        return TimeZoneInfo.ConvertTimeFromUtc(result_Local, TimeZoneInfo.Local);
+        DateTime utcTime = Get_UTC_1970(DateTimeKind.Utc);
+        utcTime = utcTime.AddSeconds(curSeconds);
+        return TimeZoneInfo.ConvertTimeFromUtc(utcTime, TimeZoneInfo.Local);
     }
 
     /// <summary>
@@ -333,8 +333,8 @@ public class TimeHelp
             timestampSecond = NowTimeStampTicks;
         // Converting to local time first means days roll over at local midnight. For example, at
         // UTC+8, stamp 57600 gives Days 1.
-        var dataTime = GetDateTimeFrom1970Ticks_Local(timestampSecond.Value);
-        var ts = GetTimeSpanFrom1970Ticks(dataTime);
+        var localTime = GetDateTimeFrom1970Ticks_Local(timestampSecond.Value);
+        var ts = GetTimeSpanFrom1970Ticks(localTime);
         return ts.Days;
     }
 
@@ -343,12 +343,12 @@ public class TimeHelp
     /// </summary>
     public static bool IsTime(long time, double interval)
     {
-        DateTime daTime = GetDateTimeFrom1970Ticks_Local(time);
-        DateTime nowTime = NowDateTime.AddMinutes(interval);
-        DateTime nowTime2 = NowDateTime.AddMinutes(interval * -1);
+        DateTime givenTime = GetDateTimeFrom1970Ticks_Local(time);
+        DateTime windowEnd = NowDateTime.AddMinutes(interval);
+        DateTime windowStart = NowDateTime.AddMinutes(interval * -1);
         // Both ends are excluded. For example, interval 5 gives a window of 5 minutes before and
         // after now.
-        if (daTime > nowTime2 && daTime < nowTime)
+        if (givenTime > windowStart && givenTime < windowEnd)
         {
             return true;
         }
@@ -362,8 +362,8 @@ public class TimeHelp
     public static bool IsTime(string time)
     {
         // Compares the first 8 digits of the current millisecond timestamp with the given string.
-        var timeBefore = GetTimeStamp(NowDateTime, 8);
-        if (timeBefore.Equals(time))
+        var nowPrefix = GetTimeStamp(NowDateTime, 8);
+        if (nowPrefix.Equals(time))
         {
             return true;
         }

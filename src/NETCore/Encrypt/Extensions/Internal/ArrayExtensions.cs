@@ -17,12 +17,12 @@ namespace NETCore.Encrypt.Extensions.Internal
         {
             // Copies count elements starting at start. If start + count passes the end of the
             // array, it throws IndexOutOfRangeException. A count of 0 returns an empty array.
-            T[] arrret = new T[count];
+            T[] result = new T[count];
             for (int i = 0; i < count; i++)
             {
-                arrret[i] = arr[start + i];
+                result[i] = arr[start + i];
             }
-            return arrret;
+            return result;
         }
     }
 }

@@ -11,11 +11,11 @@ namespace NETCore.Encrypt.Extensions.Internal
         /// 写入字节数组
         /// </summary>
         /// <param name="stream"></param>
-        /// <param name="byts"></param>
-        public static void WriteAll(this Stream stream, byte[] byts)
+        /// <param name="bytes"></param>
+        public static void WriteAll(this Stream stream, byte[] bytes)
         {
             // Writes the whole array in one call. A null array throws before Write runs.
-            stream.Write(byts, 0, byts.Length);
+            stream.Write(bytes, 0, bytes.Length);
         }
     }
 }
