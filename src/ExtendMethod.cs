@@ -314,7 +314,7 @@ public static class ExtendMethod
         // centre-anchored child. Example: viewport (0.75, 0.5) on a 1920x1080 canvas gives (480,
         // 0).
         return new Vector2((viewportPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
-                                                (viewportPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
+                           (viewportPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
     }
     #endregion
 }
